@@ -1,0 +1,10 @@
+using ESGraphics;
+namespace ZennoRia{
+	internal interface IVRML
+	{
+		/// <summary>
+		/// Returns the object's 3D scene description as VRML text.
+		/// </summary>
+		string BuildVRML();
+	}
+}
