@@ -1,4 +1,3 @@
-using ESGraphics;
 namespace ZennoRia{
 	internal interface IVRML
 	{

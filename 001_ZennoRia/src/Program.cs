@@ -277,7 +277,7 @@ namespace ZennoRia
             if (Debugger.IsAttached)
                 return "P:\\_Net\\Northwind\\QuareTix\\QuareTix\\Report Templates\\";
 
-            return iccFileSpec.ExtractPath(Application.ExecutablePath) + "Report Templates\\";
+            return iccFileSpec.ExtractPath(Application.ExecutablePath) + "Report Templates" + Path.DirectorySeparatorChar;
         }
 
         public static Pen DimenstionBar()

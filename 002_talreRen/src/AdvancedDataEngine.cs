@@ -192,7 +192,7 @@ namespace talreRen
         public void SetParameterValue(string Name, string Value)
         {
             string SQL = string.Format("select * from _MDParameters where Name='{0}'", EscapeQuotes(Name));
-            System.Data.DataTable parameters = OpenQuery(SQL, "_MDParameters");
+            System.Data.DataTable parameters = OpenQuery(SQL, System.Data.CommandBehavior.KeyInfo, "_MDParameters");
             System.Data.DataRow row;
             // Adds a row if the name is absent, otherwise updates only the first matching row.
             if (parameters.Rows.Count == 0) {

@@ -5,7 +5,6 @@ using System.Data;
 using System.Windows.Forms;
 using sytarexLibrary;
 using System.Data.SqlClient;
-using sytarexPlastic.Dialogs;
 
 namespace talreRen
 {
@@ -135,6 +134,7 @@ namespace talreRen
         public static void AddTableToPCache(SimpleDataEngine Engine,string TableName)
         {
             SqlCommand cmd = new SqlCommand("PCacheAddTable",Engine.Connection);
+            cmd.CommandType = CommandType.StoredProcedure;
             cmd.Parameters.AddWithValue("@TableName", TableName);
             cmd.ExecuteNonQuery();
         }
@@ -146,6 +146,7 @@ namespace talreRen
         public static void RemoveTableFromPCache(SimpleDataEngine Engine, string TableName)
         {
             SqlCommand cmd = new SqlCommand("PCacheRemoveTable", Engine.Connection);
+            cmd.CommandType = CommandType.StoredProcedure;
             cmd.Parameters.AddWithValue("@TableName", TableName);
             cmd.ExecuteNonQuery();
         }

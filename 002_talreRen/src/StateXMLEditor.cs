@@ -26,8 +26,15 @@ namespace talreRen
                 typeof(IWindowsFormsEditorService)) as
                 IWindowsFormsEditorService;
 
-            // Returning null sets the property to null whatever the user did.
-            return null;
+            // The XML is edited in MidaRio's state-machine editor, which writes it back to the
+            // service when it closes; the edited XML becomes the property's value.
+            MidaRio.StateService service = new MidaRio.StateService();
+            service.XML = value as string ?? "";
+            using (MidaRio.frmStateMachine f = new MidaRio.frmStateMachine(service))
+            {
+                svc.ShowDialog(f);
+            }
+            return service.XML;
         }
     }
 }

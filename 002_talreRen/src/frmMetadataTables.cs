@@ -560,21 +560,21 @@ namespace talreRen
         {
             DialogResult = DialogResult.OK;
             Hide();
-            Parent.Focus();
+            Owner?.Focus();
         }
 
         private void cmdNo_Click(object sender, EventArgs e)
         {
             DialogResult = DialogResult.No;
             Hide();
-            Parent.Focus();
+            Owner?.Focus();
         }
 
         private void cmdCancel_Click(object sender, EventArgs e)
         {
             DialogResult = DialogResult.Cancel;
             Hide();
-            Parent.Focus();
+            Owner?.Focus();
         }
         internal System.Windows.Forms.Button cmdOK;
         internal System.Windows.Forms.Button cmdNo;

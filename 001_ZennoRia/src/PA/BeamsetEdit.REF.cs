@@ -3,10 +3,6 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-using ICC.Security;
-using ICC.Security.Graphite; 
-using ICC.Localization; 
-using ICC.Controls;
 using ZennoRia.Controls;
 
 namespace ZennoRia.PA
@@ -326,7 +322,7 @@ namespace ZennoRia.PA
 			this.valGateLength.Text = "Gate Length";
 			this.toolTips.SetToolTipImage(this.valGateLength, null);
 			this.valGateLength.UnitLabel = "mm";
-			this.valGateLength.UnitMode = ZennoRia.Controls.UnitModes.Distance;
+			this.valGateLength.UnitMode = ZennoRia.UnitModes.Distance;
 			this.valGateLength.Value = 45F;
 			this.valGateLength.Changed += new System.EventHandler(this.UpdateDrawing);
 			// 
@@ -351,14 +347,14 @@ namespace ZennoRia.PA
 			this.valGateStart.Text = "Gate Start";
 			this.toolTips.SetToolTipImage(this.valGateStart, null);
 			this.valGateStart.UnitLabel = "mm";
-			this.valGateStart.UnitMode = ZennoRia.Controls.UnitModes.Distance;
+			this.valGateStart.UnitMode = ZennoRia.UnitModes.Distance;
 			this.valGateStart.Value = 45F;
 			this.valGateStart.Changed += new System.EventHandler(this.UpdateDrawing);
 			// 
 			// colorRef
 			// 
 			this.colorRef.BackColor = System.Drawing.Color.Transparent;
-			this.colorRef.BeamStyle = ZennoRia.Controls.BeamRenderStyle.SolidBeam;
+			this.colorRef.BeamStyle = ZennoRia.BeamRenderStyle.SolidBeam;
 			this.colorRef.BufferLevel = 0;
 			this.colorRef.FillColor = System.Drawing.Color.Blue;
 			this.colorRef.LineColor = System.Drawing.Color.Navy;
@@ -397,7 +393,7 @@ namespace ZennoRia.PA
 			this.valFocusLength.Text = "Focus Length";
 			this.toolTips.SetToolTipImage(this.valFocusLength, null);
 			this.valFocusLength.UnitLabel = "mm";
-			this.valFocusLength.UnitMode = ZennoRia.Controls.UnitModes.Distance;
+			this.valFocusLength.UnitMode = ZennoRia.UnitModes.Distance;
 			this.valFocusLength.Value = 45F;
 			this.valFocusLength.Changed += new System.EventHandler(this.UpdateDrawing);
 			// 
@@ -602,7 +598,7 @@ namespace ZennoRia.PA
 			this.valRefractedAngle.Text = "$1079 Refracted Angle";
 			this.toolTips.SetToolTipImage(this.valRefractedAngle, null);
 			this.valRefractedAngle.UnitLabel = "°";
-			this.valRefractedAngle.UnitMode = ZennoRia.Controls.UnitModes.Angle;
+			this.valRefractedAngle.UnitMode = ZennoRia.UnitModes.Angle;
 			this.valRefractedAngle.Value = 60F;
 			this.valRefractedAngle.Changed += new System.EventHandler(this.UpdateDrawing);
 			this.valRefractedAngle.Validate += new System.ComponentModel.CancelEventHandler(this.ValidateParameters);
@@ -626,7 +622,7 @@ namespace ZennoRia.PA
 			this.valAlphaAngle.Text = "$1081 Alpha Angle";
 			this.toolTips.SetToolTipImage(this.valAlphaAngle, null);
 			this.valAlphaAngle.UnitLabel = "°";
-			this.valAlphaAngle.UnitMode = ZennoRia.Controls.UnitModes.Angle;
+			this.valAlphaAngle.UnitMode = ZennoRia.UnitModes.Angle;
 			this.valAlphaAngle.UnitWidth = 45;
 			this.valAlphaAngle.Value = 1F;
 			// 
@@ -651,7 +647,7 @@ namespace ZennoRia.PA
 			this.valTransducerStartElement.Text = "$1076 Start Element";
 			this.toolTips.SetToolTipImage(this.valTransducerStartElement, null);
 			this.valTransducerStartElement.UnitLabel = "";
-			this.valTransducerStartElement.UnitMode = ZennoRia.Controls.UnitModes.Custom;
+			this.valTransducerStartElement.UnitMode = ZennoRia.UnitModes.Custom;
 			this.valTransducerStartElement.Value = 1F;
 			this.valTransducerStartElement.Changed += new System.EventHandler(this.valTransducerStartElement_Changed);
 			this.valTransducerStartElement.Validate += new System.ComponentModel.CancelEventHandler(this.ValidateParameters);

@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.Xml;
-using ZennoRia.PA.PosSets;
 using ESGraphics3;
 using ESGraphics3.Lib.utility;
 using iccLibrary;

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Xml;
 using System.Xml.Serialization;
 using ESGraphics3;
-using ESTransducer;
 using ZennoRia.Properties;
 using iccLibrary;
 

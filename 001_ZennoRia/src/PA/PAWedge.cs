@@ -277,11 +277,11 @@ namespace ZennoRia.PA
       // The sloped top meets the height line here. The horizontal run from ptANGLE equals the rise
       // divided by tan(Angle). If Angle is 0 this divides by zero, but that case is replaced
       // below.
-      esgPoint ptTopZBottom = new esgPoint((ptANGLE.X + (Math.Abs(ptFrontTop.Y - ptANGLE.Y) / Math.Tan(ESGraphics3.utils.utMath.Radians(Angle)))), ptFrontTop.Y);      
+      esgPoint ptTopZBottom = new esgPoint((ptANGLE.X + (Math.Abs(ptFrontTop.Y - ptANGLE.Y) / Math.Tan(utMath.Radians(Angle)))), ptFrontTop.Y);      
       esgPoint ptBackBottom = ptFrontBottom.Project(Length, 180);      
       // The back top is found by dropping along the slope from ptANGLE by the horizontal distance
       // times tan(Angle).
-      esgPoint ptBackTop = new esgPoint(ptBackBottom.X, ptANGLE.Y - System.Math.Abs(ptBackBottom.X - ptANGLE.X) * System.Math.Tan(ESGraphics3.utils.utMath.Radians(Angle)));      
+      esgPoint ptBackTop = new esgPoint(ptBackBottom.X, ptANGLE.Y - System.Math.Abs(ptBackBottom.X - ptANGLE.X) * System.Math.Tan(utMath.Radians(Angle)));      
       esgPolygon wpath = new esgPolygon(ptFrontBottom);
       wpath.AddPoint(ptBackBottom);
       // A zero angle gives a rectangle with height Z. The point order is then front-bottom,

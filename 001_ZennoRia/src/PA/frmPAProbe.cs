@@ -992,7 +992,7 @@ namespace ZennoRia.PA
 			// 
 			// Preview
 			// 
-			this.Preview.ActiveTool = ESGraphics3.RenderBox.esgTools.Pivot;
+			this.Preview.ActiveTool = ESGraphics3.esgTools.Pivot;
 			this.Preview.AllowCopyPaste = false;
 			this.Preview.AutoValidate = System.Windows.Forms.AutoValidate.Disable;
 			this.Preview.BackColor = System.Drawing.Color.White;

@@ -10,7 +10,6 @@ using ESGraphics3;
 using ZennoRia.PA;
 using iccPopups;
 using iccLibrary;
-using iccHTML;
 
 namespace ZennoRia.Reporting
 {
@@ -104,7 +103,7 @@ namespace ZennoRia.Reporting
         /// </summary>
         public void AvailableFields()
         {
-            iccHTML.iccHTML HTML = new iccHTML.iccHTML();
+            iccHTML HTML = new iccHTML();
             
             // Create beginning of HTML identifier.
             HTML.HTML();
@@ -148,7 +147,7 @@ namespace ZennoRia.Reporting
         /// <summary>
         /// Add all fields for an object to an HTML object.
         /// </summary>
-        private void AddObjectFields(iccHTML.iccHTML HTML, object SourceObject)
+        private void AddObjectFields(iccHTML HTML, object SourceObject)
         {
             System.Type t = SourceObject.GetType();
             HTML.H2(t.Name);
@@ -289,7 +288,7 @@ namespace ZennoRia.Reporting
             // in the template resolve once the file is opened.
             this.CopySupportFiles();                    // copy all jpegs, pngs, gifs, bmps that are in the same directory as report.
             string strThisBit;
-            iccHTML.iccHTML HTML = new iccHTML.iccHTML();
+            iccHTML HTML = new iccHTML();
             string strFileName = Program.TempPath() + "report.htm";
 
             xnTag = xnBookMark.SelectSingleNode("Styles");

@@ -4,7 +4,7 @@ namespace ZennoRia.Reporting
     using System.Drawing;
     using System.Text;
     using System.Reflection;
-    using ICC.HTML;
+    using ESGraphics3;
 
     public class ReportService
     {

@@ -15,6 +15,11 @@ namespace ixreLor.WebReference {
         public partial class RegisterSerialNumberCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
             private object[] results;
             
+            internal RegisterSerialNumberCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
+                    base(exception, cancelled, userState) {
+                this.results = results;
+            }
+            
             public string Result {
                 get {
                     this.RaiseExceptionIfNecessary();
@@ -30,6 +35,11 @@ namespace ixreLor.WebReference {
         [System.ComponentModel.DesignerCategoryAttribute("code")]
         public partial class ValidateSoftwareKeyCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
             private object[] results;
+            
+            internal ValidateSoftwareKeyCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
+                    base(exception, cancelled, userState) {
+                this.results = results;
+            }
             
             public bool Result {
                 get {
@@ -47,6 +57,11 @@ namespace ixreLor.WebReference {
         public partial class DeActivateSoftwareKeyCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
             private object[] results;
             
+            internal DeActivateSoftwareKeyCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
+                    base(exception, cancelled, userState) {
+                this.results = results;
+            }
+            
             public string Result {
                 get {
                     this.RaiseExceptionIfNecessary();
@@ -63,6 +78,11 @@ namespace ixreLor.WebReference {
         public partial class ActivateSoftwareKeyCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
             private object[] results;
             
+            internal ActivateSoftwareKeyCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
+                    base(exception, cancelled, userState) {
+                this.results = results;
+            }
+            
             public string Result {
                 get {
                     this.RaiseExceptionIfNecessary();
@@ -78,6 +98,11 @@ namespace ixreLor.WebReference {
         [System.ComponentModel.DesignerCategoryAttribute("code")]
         public partial class TrialGetExpiaryCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
             private object[] results;
+            
+            internal TrialGetExpiaryCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
+                    base(exception, cancelled, userState) {
+                this.results = results;
+            }
             
             public string Result {
                 get {
