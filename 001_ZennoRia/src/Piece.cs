@@ -881,7 +881,7 @@ namespace ZennoRia
                 X = LeftRootAngle;
                 X = RightRootAngle;
                 WeldGeometry.ScaleHeight(Thickness);
-                WeldGeometry.SnapIDODWalls();
+                WeldGeometry.SnapIDODWalls(this);
                 AutoSizeCapWidth();
             }
         }
@@ -889,7 +889,7 @@ namespace ZennoRia
         public void ScaleWeldIDOD(float OldThickness)
         {
             WeldGeometry.ScaleHeight(Thickness);
-            WeldGeometry.SnapIDODWalls();
+            WeldGeometry.SnapIDODWalls(this);
             AutoSizeCapWidth();
         }
 
@@ -989,7 +989,8 @@ namespace ZennoRia
             if (node == null) return;
 
             // Attributes left out of the file get the iccXML default, or the value given here.
-            // PieceMode is written by BuildXMLNode but is not read back here.
+            // PieceMode is read first, since rebuilding the weld below depends on it.
+            PieceMode = (PieceTypeEnum) iccXML.GetAttributeInt(node, "PieceMode", 0);
             Thickness = iccXML.GetAttributeFloat(node, "Thickness");
             Length = iccXML.GetAttributeFloat(node, "Length", 100);
             Width = iccXML.GetAttributeFloat(node, "Width", 100);
@@ -1062,7 +1063,13 @@ namespace ZennoRia
         public override XmlElement BuildXMLNode(XmlDocument doc)
         {
             var xnav = doc.CreateElement("Piece");
+            PopulateXMLNode(xnav);
+            return xnav;
+        }
 
+        protected override void PopulateXMLNode(XmlElement xnav)
+        {
+            var doc = xnav.OwnerDocument;
             iccXML.AddAttribute(xnav, "Thickness", Thickness);
             iccXML.AddAttribute(xnav, "Length", Length);
             iccXML.AddAttribute(xnav, "Width", Width);
@@ -1096,8 +1103,6 @@ namespace ZennoRia
             var theWeldBottomCapGeoNavigator = doc.CreateElement("WeldBottomCapGeometry");
             WeldBottomCapGeometry.XMLNodeSave(theWeldBottomCapGeoNavigator);
             xnav.AppendChild(theWeldBottomCapGeoNavigator);
-
-            return xnav;
         }
 
         public void LoadXML(string XML)

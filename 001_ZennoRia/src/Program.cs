@@ -13,7 +13,6 @@ using iccLibrary;
 using ZennoRia.Misc_Forms;
 using System.Drawing;
 using System.Drawing.Drawing2D;
-using ICC.UI.Dialogs;
 
 namespace ZennoRia
 {
@@ -82,6 +81,7 @@ namespace ZennoRia
             Program.srvBeam = new UTBeam();
 
             Program.srvTableLookup = new utTableLookup();
+            Program.srvUndo = new UndoManager();
             Program.DrawingInfo = new WorkspaceInformation();
             colTransducerFaces = new List<esgLine>();
 

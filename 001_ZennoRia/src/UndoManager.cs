@@ -53,7 +53,8 @@ namespace ZennoRia
     {
       get
       {
-        if (RedoCount > 0)
+        // RedoCount counts the current state too, so a redo exists only above one.
+        if (RedoCount > 1)
         {
           return stackUndo[_intUndoPos].Caption;
         }

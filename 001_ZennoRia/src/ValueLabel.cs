@@ -160,7 +160,7 @@ namespace ZennoRia {
 				// If reading the preference throws, the previous factor, format and units stay.
 				try {
 					ValueScaleUnit ePreferredUnit = Program.Options.PreferedUnits();
-					if (_UnitMode == UnitModes.Custom) {
+					if (_UnitMode == UnitModes.Distance) {
 						if (ePreferredUnit == ValueScaleUnit.IN) {
 							//So... this isn't set by the user, this is just to maintain resolution across the UOMs.
 							_fltScaleFactor = 25.4F;

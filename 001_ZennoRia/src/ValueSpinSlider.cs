@@ -170,7 +170,7 @@ namespace ZennoRia
                 // effect; limits and value are still pushed below.
                 try {
                     ValueScaleUnit ePrefferedUnit = Program.Options.PreferedUnits();
-                    if (_UnitMode == UnitModes.Custom) {
+                    if (_UnitMode == UnitModes.Distance) {
                         if (ePrefferedUnit == ValueScaleUnit.IN)  //So... this isn't set by the user, this is need to maintain resolution across the UOMs.
                         {
                             // 25.4 mm per inch. Base values stay in mm, so 50.8 shows as 2.00 IN.

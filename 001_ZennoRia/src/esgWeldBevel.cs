@@ -446,8 +446,18 @@ namespace ZennoRia
             PieceThickness = NewHeight;
         }
 
-        public void SnapIDODWalls()
+        /// <summary>
+        /// Moves the top corners radially onto the outer (OD) wall and the bottom corners onto the
+        /// inner (ID) wall of the pipe, keeping the closing point on the first point.
+        /// </summary>
+        public void SnapIDODWalls(Piece Piece)
         {
+            esgPoint Center = Piece.IDODCenter;
+            TopLeftPoint = Center.Project(Piece.OD / 2, Center.Angle(TopLeftPoint));
+            TopRightPoint = Center.Project(Piece.OD / 2, Center.Angle(TopRightPoint));
+            BottomLeftPoint = Center.Project(Piece.ID / 2, Center.Angle(BottomLeftPoint));
+            BottomRightPoint = Center.Project(Piece.ID / 2, Center.Angle(BottomRightPoint));
+            Points[Points.Count - 1] = Points[0];
         }
         public esgPolyline ProfileLeft()
         {

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Xml;
 
 using iccLibrary;
-using iccLocalization;
 using ZennoRia.Reporting;
 using ZennoRia.Properties;
 

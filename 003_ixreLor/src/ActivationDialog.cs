@@ -17,6 +17,12 @@ public class ActivationDialog
     private System.Windows.Forms.Label lbSupport;
     private System.Windows.Forms.Label label2;
 
+    public ActivationDialog(ixreLor.SoftLicense license)
+    {
+        this.License = license;
+        InitializeComponent();
+    }
+
     private void txtLicenseKey_TextChanged(object sender, System.EventArgs e)
     {
         btnOK.Enabled = this.License.IsLicenseKeyValid(txtLicenseKey.Text.ToUpper());

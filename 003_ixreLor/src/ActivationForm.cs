@@ -26,6 +26,11 @@ public class ActivationForm : Form {
 	private System.Windows.Forms.Label footerLabel;
 	public System.Windows.Forms.Button retryButton;
 
+	public ActivationForm(SoftLicense license) {
+		this.License = license;
+		InitializeComponent();
+	}
+
 	public string SerialNumber {
 		get { return serialNumberTextBox.Text; }
 		set { serialNumberTextBox.Text = value; }

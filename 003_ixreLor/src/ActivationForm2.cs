@@ -15,6 +15,12 @@ public class ActivationForm2 : Form
     private Button btnOK;
     private Button btnCancel;
 
+    public ActivationForm2(SoftLicense license)
+    {
+        License = license;
+        InitializeComponent();
+    }
+
     private void txtSerial_TextChanged(object sender, EventArgs e)
     {
         btnOK.Enabled = License.IsLicenseKeyValid(txtLicense.Text.ToUpper());

@@ -15,6 +15,30 @@ internal class LicenseStore
     private XmlDocument fXmlDoc;
 
     /// <summary>
+    /// Loads the data file, or creates it when there is none
+    /// (a place that can't be written shows in TrySave)
+    /// </summary>
+    internal LicenseStore()
+    {
+        string path = GetDataFilePath();
+        if (File.Exists(path))
+        {
+            fXmlDoc = new XmlDocument();
+            fXmlDoc.Load(path);
+        }
+        else
+        {
+            try
+            {
+                CreateDocument();
+            }
+            catch
+            {
+            }
+        }
+    }
+
+    /// <summary>
     /// Builds a new empty XmlDoc and stores it
     /// </summary>
     internal void CreateDocument()

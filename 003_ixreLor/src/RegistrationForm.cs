@@ -7,6 +7,13 @@ using System.Drawing;
 public partial class RegistrationForm : Form
 {
       public ixreLor.SoftLicense License;
+
+      public RegistrationForm(ixreLor.SoftLicense license)
+      {
+            this.License = license;
+            InitializeComponent();
+      }
+
       public string SerialNumber
       {
             get 

@@ -10,6 +10,13 @@ public partial class SupportDialog : Form
       /// SupportPhoneNumber.
       /// </summary>
       public ixreLor.SoftLicense License;
+
+      public SupportDialog(ixreLor.SoftLicense license)
+      {
+             this.License = license;
+             InitializeComponent();
+      }
+
       /// <summary>
       /// Shown in label_License; RegistrationForm passes the serial number here.
       /// </summary>

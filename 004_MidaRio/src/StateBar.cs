@@ -66,10 +66,11 @@ namespace MidaRio
         }
 
         private void InitXML() {
-            // The document's root element must be named StateMachine. A missing DefaultState
+            // The document's root element must be named StateMachine. A missing InitialState
             // attribute yields an empty string.
             nodeRoot = (XmlElement)(_xmlDoc.SelectSingleNode("StateMachine"));
-            _strDefaultState = nodeRoot.GetAttribute("DefaultState"); 
+            _strDefaultState = nodeRoot.GetAttribute("InitialState"); 
+            this.ValidateState();
             this.BuildToolbar();
         }
 
@@ -161,14 +162,14 @@ namespace MidaRio
         private void Transition_Click(object sender, EventArgs e)
         {
             ToolStripButton btnT = (ToolStripButton)sender;
-            StateTransition tran = (StateTransition)(btnT.Tag);
-            string newState = tran.To.Name;
+            XmlElement tran = (XmlElement)(btnT.Tag);
+            string newState = tran.GetAttribute("ToState");
 
             StateChangeEventArgs ev = new StateChangeEventArgs();
             ev.CurrentState = CurrentState;
             ev.NewState = newState;
-            ev.Verb = tran.Verb;
-            ev.TransitionType = tran.TransitionType.ToString();
+            ev.Verb = tran.GetAttribute("Verb");
+            ev.TransitionType = ((TransitionTypes)int.Parse(tran.GetAttribute("Type"))).ToString();
 
             // All handlers share one args object, so any of them can set Cancel, and the state
             // then stays as it was.

@@ -83,6 +83,8 @@ namespace MidaRio
             // into the last selected node.
             _nodeCurrent = null;
             treeStates.Nodes.Clear();
+            // Mono raises AfterSelect while the tree is cleared, which sets _nodeCurrent again.
+            _nodeCurrent = null;
             txtIStateName.Text = "";
             txtIStateDescription.Text = "";
             txtTransDescription.Text = "";
@@ -276,7 +278,8 @@ namespace MidaRio
         private bool TransitionSave()
         {
             StateTransition objTrans = (StateTransition)_nodeCurrent.Tag;
-            objTrans.Verb = txtTransVerb.Text;
+            if (!SetVerb(objTrans, txtTransVerb.Text))
+                MessageBox.Show("There is already a transition called " + txtTransVerb.Text);
             objTrans.Description = txtTransDescription.Text;
 
             objTrans.TransitionTypeString = TransitionType;
@@ -335,9 +338,25 @@ namespace MidaRio
         {
             if (_nodeCurrent == null) return;
             StateTransition objTrans = (StateTransition)_nodeCurrent.Tag;
-            objTrans.Verb = txtTransVerb.Text;
+            SetVerb(objTrans, txtTransVerb.Text);
             _nodeCurrent.Text = objTrans.NodeName;
             UpdatePreview();
+        }
+
+        /// <summary>
+        /// Transitions are keyed by Verb, so a new verb moves the transition to the new key. A verb
+        /// another transition of the state already has is refused and the old verb kept.
+        /// </summary>
+        private bool SetVerb(StateTransition objTrans, string Verb)
+        {
+            var Transitions = ((StateItem)_nodeCurrent.Parent.Tag).Transitions;
+            StateTransition other;
+            if (Transitions.TryGetValue(Verb, out other) && other != objTrans)
+                return false;
+            Transitions.Remove(objTrans.Verb);
+            objTrans.Verb = Verb;
+            Transitions.Add(Verb, objTrans);
+            return true;
         }
 
         private void cboState_SelectedIndexChanged(object sender, EventArgs e)

@@ -7,7 +7,7 @@ namespace ESGraphics3
     /// <summary>RenderBox.ActiveTool.</summary>
     public enum esgTools { None, Normal, Pivot }
 
-    public enum FitAlignment { TopLeft, Center }
+    public enum FitAlignment { Center }
 
     public enum LineExtensions { Start, End, Both }
 

@@ -51,7 +51,7 @@ namespace ESGraphics3
         public esgLine ClipToLength(double length)
         {
             var l = CloneGeometry();
-            l.End = Start.Project(length, Angle);
+            l.End = Start.Project(length, esgMath.Dir(Start, End));
             return l;
         }
 
@@ -59,7 +59,7 @@ namespace ESGraphics3
 
         public void Extend(double distance, LineExtensions ends)
         {
-            double a = Start.Angle(End);
+            double a = esgMath.Dir(Start, End);
             if (ends == LineExtensions.Start || ends == LineExtensions.Both) Start = Start.Project(distance, a + 180);
             if (ends == LineExtensions.End || ends == LineExtensions.Both) End = End.Project(distance, a);
         }
@@ -67,7 +67,7 @@ namespace ESGraphics3
         /// <summary>Copy offset by the given distance to the right of Start->End.</summary>
         public esgLine ParallelLine(double offset)
         {
-            double a = Angle - 90;
+            double a = esgMath.Dir(Start, End) - 90;
             var l = CloneGeometry();
             l.Start = Start.Project(offset, a);
             l.End = End.Project(offset, a);
@@ -77,7 +77,7 @@ namespace ESGraphics3
         /// <summary>Angle in degrees [0, 180] between this line's direction and the other's.</summary>
         public double RelativeAngle(ref esgLine other)
         {
-            double d = Math.Abs(esgMath.Normalize(other.Angle - Angle));
+            double d = esgMath.Normalize(esgMath.Dir(other.Start, other.End) - esgMath.Dir(Start, End));
             return d > 180 ? 360 - d : d;
         }
 

@@ -5,8 +5,6 @@ namespace ESGraphics3
 {
     public static class esgMath
     {
-        public const double Epsilon = 1e-7;
-
         public static double Radians(double degrees) { return degrees * Math.PI / 180.0; }
         public static double Degrees(double radians) { return radians * 180.0 / Math.PI; }
         public static float Degrees(float radians) { return (float)(radians * 180.0 / Math.PI); }
@@ -14,8 +12,11 @@ namespace ESGraphics3
         /// <summary>Mirror true -> -1, false -> 1.</summary>
         public static int BoolFactor(bool mirror) { return mirror ? -1 : 1; }
 
+        /// <summary>Direction a->b in degrees [0, 360), in double precision.</summary>
+        internal static double Dir(esgPoint a, esgPoint b) { return Normalize(Degrees(Math.Atan2(b.Y - a.Y, b.X - a.X))); }
+
         /// <summary>Angle in degrees brought into [0, 360).</summary>
-        public static double Normalize(double deg)
+        internal static double Normalize(double deg)
         {
             deg %= 360.0;
             if (deg < 0) deg += 360.0;

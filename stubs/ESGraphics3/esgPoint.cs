@@ -13,7 +13,7 @@ namespace ESGraphics3
         public esgPoint(double x, double y) { X = x; Y = y; _invalid = false; }
 
         /// <summary>The "no point" value (esgPolyline.PointAlongLine past the end).</summary>
-        public static esgPoint Invalid { get { var p = new esgPoint(double.NaN, double.NaN); p._invalid = true; return p; } }
+        internal static esgPoint Invalid { get { var p = new esgPoint(double.NaN, double.NaN); p._invalid = true; return p; } }
 
         public bool IsValid { get { return !_invalid && !double.IsNaN(X) && !double.IsNaN(Y); } }
 
@@ -23,7 +23,7 @@ namespace ESGraphics3
             return new esgPoint(X + distance * Math.Cos(a), Y + distance * Math.Sin(a));
         }
 
-        public float Angle(esgPoint to) { return (float)esgMath.Normalize(esgMath.Degrees(Math.Atan2(to.Y - Y, to.X - X))); }
+        public float Angle(esgPoint to) { return (float)esgMath.Dir(this, to); }
         public float Angle(ref esgPoint to) { return Angle(to); }
 
         public double Distance(esgPoint other) { double dx = other.X - X, dy = other.Y - Y; return Math.Sqrt(dx * dx + dy * dy); }

@@ -112,7 +112,7 @@ namespace ESGraphics3
             for (int i = 0; i < NumSegments; i++)
             {
                 double len = Points[i].Distance(Points[i + 1]);
-                if (left <= len) return len == 0 ? Points[i] : Points[i].Project(left, Points[i].Angle(Points[i + 1]));
+                if (left <= len) return len == 0 ? Points[i] : Points[i].Project(left, esgMath.Dir(Points[i], Points[i + 1]));
                 left -= len;
             }
             if (left <= 1e-9) return LastPoint;
@@ -133,7 +133,7 @@ namespace ESGraphics3
                 double len = Points[i].Distance(Points[i + 1]);
                 if (left < len)
                 {
-                    esgPoint cut = Points[i].Project(Math.Max(0, left), Points[i].Angle(Points[i + 1]));
+                    esgPoint cut = Points[i].Project(Math.Max(0, left), esgMath.Dir(Points[i], Points[i + 1]));
                     before.Points.Add(cut);
                     after = CloneGeometry();
                     after.Points.Clear();
@@ -187,8 +187,8 @@ namespace ESGraphics3
             for (int i = 0; i < Points.Count; i++)
             {
                 if (i > 0) sb.Append(", ");
-                sb.Append(Points[i].X.ToString("0.####", CultureInfo.InvariantCulture)).Append(' ')
-                  .Append(Points[i].Y.ToString("0.####", CultureInfo.InvariantCulture));
+                sb.Append(Points[i].X.ToString(CultureInfo.InvariantCulture)).Append(' ')
+                  .Append(Points[i].Y.ToString(CultureInfo.InvariantCulture));
             }
             return sb.Append(" ] ").ToString();
         }
@@ -207,7 +207,7 @@ namespace ESGraphics3
         protected override void LoadGeometry(XmlElement node)
         {
             var pts = LoadPoints(node);
-            if (pts.Count > 0 || node.HasAttribute("Type")) Points = pts;
+            Points = pts;
         }
     }
 

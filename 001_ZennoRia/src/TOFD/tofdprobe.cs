@@ -293,7 +293,7 @@ namespace ZennoRia.TOFD
             get
             {
                 Piece wPiece = Program.Piece;
-                if (wPiece.PieceMode == PieceModeNames.CONSTANT)
+                if (wPiece.PieceMode == PieceTypeEnum.Plate)
                 {
                     return wPiece.Thickness;
                 }
@@ -305,6 +305,7 @@ namespace ZennoRia.TOFD
                     esgGraphic hBotGeom;
                     esgLine seg;
 
+                    srvRayTrace._layerScene = Program.ReflectiveGeometries;
                     if (srvRayTrace.LocateClosestIntersectGeometry(wTestPoint, 270, out hBotLine, out hBotGeom, out hBotPosition, out seg) == true)
                         return (float)wTestPoint.Distance(ref hBotPosition);
                     else
@@ -857,6 +858,7 @@ namespace ZennoRia.TOFD
             iccXML.AddAttribute(node, "ShowCrossoverDim", ShowCrossoverDim);
             iccXML.AddAttribute(node, "ShowDeadZones", ShowDeadZones);
             iccXML.AddAttribute(node, "ShowSpatialResolution", ShowSpatialResolution);
+            iccXML.AddAttribute(node, "ShowCoverage", ShowCoverage);
         }
 
         /// <summary>
@@ -875,6 +877,7 @@ namespace ZennoRia.TOFD
             ShowCrossoverDim = iccXML.GetAttributeBool(node, "ShowCrossoverDim");
             ShowDeadZones = iccXML.GetAttributeBool(node, "ShowDeadZones");
             ShowSpatialResolution = iccXML.GetAttributeBool(node, "ShowSpatialResolution", true);
+            ShowCoverage = iccXML.GetAttributeBool(node, "ShowCoverage", true);
         }
         #endregion
     }

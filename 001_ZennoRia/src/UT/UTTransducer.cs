@@ -2,7 +2,6 @@ using System.Xml;
 
 using System.Drawing;
 using ESGraphics3;
-using ICC.Units;
 
 
 namespace ZennoRia.UT
@@ -176,9 +175,10 @@ namespace ZennoRia.UT
         public override string BuildVRML()
         {
             esgLayer _layer = new esgLayer();
+            _layer.Add(ConstructTransducerOutline());
             _layer.LabelGraphics("UT Transducer");
             // The extrusion depth is Width.
-            return VRML.ExtrudeLayer(_layer, Width, false);
+            return VRML.ExtrudeLayer(_layer, Width, Wedge.Mirror);
         }
         #endregion
     }

@@ -569,8 +569,9 @@ namespace ZennoRia.UT
     public override string BuildVRML()
     {
       esgLayer Layer = new esgLayer();
+      Layer.Add(ConstructSideOutline());
       Layer.LabelGraphics("Wedge");
-      return VRML.ExtrudeLayer(Layer, this.Width, false);
+      return VRML.ExtrudeLayer(Layer, this.Width, Mirror);
     }
 
     // --------------------

@@ -18,6 +18,18 @@ namespace ixreLor
         public string OwnerEMail;
         public bool AllowTrial;
 
+        public SoftLicense(string productName, string productKey)
+        {
+            this.productName = productName;
+            this.productKey = productKey;
+            serialNumber = "";
+            LicenseStore store = new LicenseStore();
+            SerialNumber = store.GetSerialNumber(ProductKey);
+            OwnerName = store.OwnerName;
+            OwnerCompany = store.OwnerCompany;
+            OwnerEMail = store.OwnerEMail;
+        }
+
         public string SerialNumber
         {
             get
@@ -133,7 +145,10 @@ namespace ixreLor
             }
             ActivationForm form = new ActivationForm(this);
             form.retryButton.Visible = this.AllowTrial;
+            form.SerialNumber = this.SerialNumber;
             DialogResult r = form.ShowDialog();
+            // Disposed here: under Mono a form left to the finalizer can fail with its owner gone
+            form.Dispose();
             if (r == DialogResult.Retry)
             {
                 LicenseUtils.WriteLog("ActivationLevels.Trial\n");
@@ -160,6 +175,7 @@ namespace ixreLor
             RegistrationForm form = new RegistrationForm(this);
             form.SerialNumber = SerialNumber;
             form.ShowDialog();
+            form.Dispose();
             return true;
         }
 
@@ -188,7 +204,8 @@ namespace ixreLor
                 return false;
             }
             DeactivationForm DF = new DeactivationForm(this);
-            if (DF.ShowDialog() == DialogResult.OK) return true;
+            using (DF)
+                if (DF.ShowDialog() == DialogResult.OK) return true;
             return false;
         }
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
-using iccLibrary.iccRegistry;
 using ICC.Plastic;
 
 namespace ZennoRia.Controls.Misc_IU

@@ -28,8 +28,8 @@ namespace ZennoRia.UTObjects.Base
         #region ' Private Variables
 		
 		/// <summary>
-		/// This ray tracer is shared through Program; BeamSpreadOffset changes its _layerScene,
-		/// which every other user then sees.
+		/// This ray tracer is shared through Program; ProjectBeam, CatchBeam and BeamSpreadOffset
+		/// set its _layerScene to Program.ReflectiveGeometries, which every other user then sees.
 		/// </summary>
 		protected esgRayTrace	 srvRayTrace = Program.srvRayTrace;
         public int Skips = 1;
@@ -46,6 +46,7 @@ namespace ZennoRia.UTObjects.Base
 		    esgPoint	tmpPnt; 
 			
 			this.Beam = new esgPolyline(Origin);
+			srvRayTrace._layerScene = Program.ReflectiveGeometries;
             #region        ' Deal with custom wedge geometry... 
             // With a custom wedge face, a 1000-unit test line that hits it ends the beam there:
             // two points, no refraction.
@@ -119,6 +120,7 @@ namespace ZennoRia.UTObjects.Base
 			esgLine	lastFace;
 		    esgLine	tester;
 			
+			srvRayTrace._layerScene = Program.ReflectiveGeometries;
 			foreach (ESGraphics3.esgLine MyFace in Program.colTransducerFaces)
 			{
                 foreach (esgLine tmpSeg in Beam.Segments)

@@ -2,7 +2,6 @@
 
 using System;
 using System.Text;
-using ZennoRia.Creator;
 using ESGraphics3;
 using System.Drawing;
 using System.Drawing.Drawing2D;
@@ -194,7 +193,7 @@ namespace ZennoRia.UTObjects.Traditional
 				// Frequency.
 				double wavelength = velPiece / Transducer.Frequency;
 				double boaty = 0;
-				if (Transducer.ShapeType == TransducerShape.Circular)
+				if (Transducer.ShapeType == UTTransducerType.Round)
 				{
 					// Circular crystal: N = D^2 / (4 * wavelength). Example: D=10, wavelength
 					// 0.646 gives 38.7.

@@ -41,8 +41,8 @@ namespace ZennoRia.Controls.DropDown.PieceType
         }
         private void UpdateToolButton()
         {
-            // A value other than Standard, IDOD or Custom leaves the current image as it was.
-            if (_PieceType == PieceTypeEnum.Standard)
+            // A value other than Plate, IDOD or Custom leaves the current image as it was.
+            if (_PieceType == PieceTypeEnum.Plate)
             {
                 this.Image = global::ZennoRia.Properties.Resources.PieceSimple;
             }

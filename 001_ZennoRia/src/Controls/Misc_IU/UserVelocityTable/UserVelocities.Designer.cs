@@ -5,8 +5,6 @@ using System.Windows.Forms;
 using ESGraphics3;
 using ICC.Plastic;
 using iccLibrary;
-using ZennoRia.Controls.Misc_IU.IDT;
-using ZennoRia.Controls.Misc_IU.Focus;
 
 
 namespace ZennoRia.Controls.Misc_IU.UserVelocityTable

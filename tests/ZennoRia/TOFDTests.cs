@@ -1,0 +1,133 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Xml;
+using ESGraphics3;
+using Xunit;
+using ZennoRia;
+using ZennoRia.TOFD;
+using ZennoRia.UT;
+
+namespace Tests.ZennoRia
+{
+    [Collection("ZennoRia Program")]
+    public class TOFDTests
+    {
+        // TOFD wedge 20.63 degrees at 2.4 mm/us into steel longitudinal 5.89 mm/us.
+        private static readonly double Refracted = ProbeWorld.Snell(20.63, 2.4, 5.89);
+
+        [Fact]
+        public void BeamsCrossAtTheChosenCrossoverDepth()
+        {
+            ProbeWorld.Reset(PieceTypeEnum.Plate);
+            TOFDProbe probe = new TOFDProbe();
+            // 66% of the 20 mm plate: each beam runs tan(angle) * 13.2 from the centre.
+            Assert.Equal(2 * Math.Tan(Refracted * Math.PI / 180) * 13.2, probe.CrossoverPCS(66), 2);
+
+            probe.PCS = probe.CrossoverPCS(66);
+            esgLayer layer = new esgLayer();
+            probe.RenderSideView(layer);
+            probe.AddBeamsetsToDrawing(layer);
+            esgDimension crossover = layer.OfType<esgDimension>().Single(d => d.Text.Contains("%"));
+            Assert.Equal("66.0%\n", crossover.Text);
+        }
+
+        [Fact]
+        public void PipeWallThicknessComesFromTheTracedInnerWall()
+        {
+            // On a pipe the crossover depth is a share of the wall under the probe (20 mm wall,
+            // measured from 0.5 mm below the surface), not of a 1 mm fallback.
+            ProbeWorld.Reset(PieceTypeEnum.IDOD);
+            TOFDProbe probe = new TOFDProbe();
+            Assert.Equal(2 * Math.Tan(Refracted * Math.PI / 180) * 0.66 * 19.5, probe.CrossoverPCS(66), 1);
+        }
+
+        [Fact]
+        public void PcsPresetAndCheckOnTheProbeBox()
+        {
+            ProbeWorld.Reset(PieceTypeEnum.Plate);
+            TestBox box = new TestBox();
+            // The 75% preset of the PCS menu.
+            box.ChooseCrossover("75% crossover");
+            Assert.Equal(box.Probe.CrossoverPCS(75), box.PCS, 2);
+
+            // Half the PCS may not be less than the wedge exit point (8.4 mm): 12 is refused.
+            float before = box.PCS;
+            box.PCS = 12;
+            Assert.Equal(before, box.PCS, 3);
+            box.PCS = 40;
+            Assert.Equal(40, box.Probe.PCS, 3);
+        }
+
+        [Fact]
+        public void WorkspaceRoundTripKeepsEveryUTAndTOFDSetting()
+        {
+            ProbeWorld.Reset(PieceTypeEnum.IDOD);
+            UTProbeUIBox ut = new UTProbeUIBox();
+            ut.Probe.Name = "UT 1";
+            ut.Probe.Skips = 3;
+            ut.Probe.Mirror = true;
+            ut.Probe.VelocityMode = PieceVelocityMode.Longitudinal;
+            ut.Probe.ShowNearField = true;
+            ut.Probe.ShowBeamSpread = false;
+            ut.Probe.BeamFillAlpha = 60;
+            ut.Probe.PinMode = ProbePinModes.PinOD;
+            ut.Probe.FrontPosition = -35;
+            ut.Probe.Wedge.Angle = 45;
+            ut.Probe.Wedge.Length = 38;
+            ut.Probe.Transducer.ShapeType = UTTransducerType.Square;
+            ut.Probe.Transducer.Frequency = 2.25f;
+            ut.Probe.Transducer.DBDrop = -6;
+            ut.UpdateParameterDialog();
+
+            TOFDProbeUIBox tofd = new TOFDProbeUIBox();
+            tofd.Probe.Name = "TOFD 1";
+            tofd.Probe.PCS = 55;
+            tofd.Probe.ShowCoverage = false;
+            tofd.Probe.ShowDeadZones = false;
+            tofd.Probe.ShowSpatialResolution = true;
+            tofd.Probe.SpatialResolutionDepth = 12;
+            tofd.Probe.Transducer.Diameter = 3;
+            tofd.UpdateParameterDialog();
+
+            frmMain main = Program.MainForm;
+            main.WorkspaceNew();
+            main.mcolProbes.Add(ut);
+            main.mcolProbes.Add(tofd);
+            XmlDocument saved = main.BuildWorkspace();
+            string file = Path.Combine(Path.GetTempPath(), "TOFDTests.ebwk");
+            saved.Save(file);
+
+            main.WorkspaceOpen(file);
+            XmlDocument reopened = main.BuildWorkspace();
+            Assert.Equal(2, main.mcolProbes.Count);
+            Assert.Equal(saved.OuterXml, reopened.OuterXml);
+            Assert.Contains("ShowCoverage=\"False\"", reopened.OuterXml, StringComparison.OrdinalIgnoreCase);
+            Assert.Contains("HalfSkips=\"3\"", reopened.OuterXml);
+            Assert.Equal(PieceTypeEnum.IDOD, Program.Piece.PieceMode);
+            main.WorkspaceNew();
+        }
+
+        /// <summary>The TOFD probe box with its PCS slider and preset menu reachable.</summary>
+        private class TestBox : TOFDProbeUIBox
+        {
+            public float PCS
+            {
+                get { return valPCS.Value; }
+                set { valPCS.Value = value; }
+            }
+
+            public void ChooseCrossover(string Text)
+            {
+                foreach (System.ComponentModel.IComponent c in ((System.ComponentModel.IContainer)typeof(TOFDProbeUIBox)
+                    .GetField("components", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(this)).Components)
+                {
+                    var menu = c as System.Windows.Forms.ContextMenuStrip;
+                    if (menu == null) continue;
+                    foreach (System.Windows.Forms.ToolStripItem item in menu.Items)
+                        if (item.Text == Text) item.PerformClick();
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,113 @@
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using talreRen;
+using Xunit;
+
+namespace Tests.talreRen
+{
+    [Collection("talreRen")]
+    public class FormTests
+    {
+        readonly StandIn _db;
+
+        public FormTests(StandIn db)
+        {
+            _db = db;
+        }
+
+        MetadataCache Cache(string file)
+        {
+            AdvancedDataEngine engine = _db.Engine();
+            engine.InitPCache(Path.Combine(_db.Work, file));
+            return new MetadataCache(engine);
+        }
+
+        [Fact]
+        public void MetadataManagerListsFilteredTablesAndMovesFields()
+        {
+            MetadataCache md = Cache("mm.xml");
+            md.Engine.Execute("create table MMTest (UUID varchar(41) not null primary key, A int, B int)");
+            md.SyncTableMetadata("MMTest");
+            md.Engine.ExecuteNonQuery("update _MDFields set ShowColumn=1 where TableName='MMTest'");
+            string[] listed = null;
+            StandIn.Dialog(md.OpenMetadataManager, f =>
+            {
+                f.Controls.Find("toolbarFilter", true).Cast<ToolStrip>().Single().Items.Cast<ToolStripItem>().OfType<ToolStripTextBox>().Single().Text = "MMT";
+                TreeView tree = (TreeView)f.Controls.Find("treeMetadata", true)[0];
+                TreeNode table = tree.Nodes.Find("MMTest", true).Single();
+                listed = table.Parent.Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray();
+                table.Expand();
+                tree.SelectedNode = table.Nodes.Cast<TreeNode>().Single(n => n.Text == "B");
+                PropertyGrid grid = (PropertyGrid)f.Controls.Find("Properties", true)[0];
+                Assert.IsType<MetadataField>(grid.SelectedObject);
+                f.Controls.Find("toolbar", true).Cast<ToolStrip>().Single().Items["cmdFieldMoveUp"].PerformClick();
+            });
+            Assert.Equal(new[] { "MMTest" }, listed);
+            Assert.Equal(new[] { "UUID", "B", "A" }, md.Engine.OpenQuery("select FieldName from _MDFields where TableName='MMTest' order by Ordinal").Rows.Cast<DataRow>().Select(r => (string)r[0]));
+        }
+
+        [Fact]
+        public void EditorsSaveTheirRows()
+        {
+            MetadataCache md = Cache("ed.xml");
+            StandIn.Dialog(md.OpenParamterEditor, f =>
+            {
+                frmMetadataGridEditor ed = (frmMetadataGridEditor)f;
+                DataRow row = ed.AddRow();
+                row["Name"] = "EdTest";
+                row["Value"] = "saved";
+                ed.Save();
+            });
+            Assert.Equal("saved", md.Engine.GetParameterValue("EdTest"));
+
+            md.SyncTableMetadata("REF_ESCDB_Roles");
+            StandIn.Dialog(md.OpenConfigEditor, f =>
+            {
+                frmMetadataGridEditor ed = (frmMetadataGridEditor)f;
+                ed.TableName = "_MDTables";
+                ed.Table.Rows.Cast<DataRow>().Single(r => (string)r["TableName"] == "REF_ESCDB_Roles")["Caption"] = "Roles";
+                ed.Save();
+            });
+            Assert.Equal("Roles", MetadataTable.MetadataLoad(md.Engine, "REF_ESCDB_Roles").Caption);
+
+            PersistantCache.AddTableToPCache(md.Engine, "REF_ESCDB_Roles");
+            md.Engine.PCache.Refresh();
+            StandIn.Dialog(md.OpenRefTableEditor, f =>
+            {
+                frmMetadataGridEditor ed = (frmMetadataGridEditor)f;
+                ed.TableName = "REF_ESCDB_Roles";
+                ed.AddRow()["RoleName"] = "escdb_editor";
+                ed.Save();
+            });
+            Assert.Contains("escdb_editor", md.Engine.PCache.SelectList("REF_ESCDB_Roles"));
+        }
+
+        [Fact]
+        public void VerboseMessageBoxButtonsGiveTheirResult()
+        {
+            DialogResult res = DialogResult.None;
+            StandIn.Dialog(() => res = VerboseMessageBox.Show("Go on?", "Test", MessageBoxIcon.Question, "Yes", "No"), f => ((Button)f.Controls["cmdOK"]).PerformClick());
+            Assert.Equal(DialogResult.OK, res);
+            StandIn.Dialog(() => res = VerboseMessageBox.Show("Go on?", "Yes", "No", false), f => ((Button)f.Controls["cmdNo"]).PerformClick());
+            Assert.Equal(DialogResult.No, res);
+        }
+
+        [Fact]
+        public void NotificationSendsMailThroughTheParameters()
+        {
+            AdvancedDataEngine engine = _db.Engine();
+            engine.SetParameterValue("NotificationSTMPServer", "127.0.0.1");
+            engine.SetParameterValue("NotificationSTMPPort", _db.SmtpPort.ToString());
+            engine.SetParameterValue("NotificationMailFrom", "talren@localhost");
+            Notification mail = engine.NotificationService;
+            mail.SendAsync = false;
+            mail.MailTo = "someone@localhost";
+            mail.MailSubject = "NTest";
+            mail.MailBody = "Hello";
+            Assert.True(mail.Send());
+            Assert.Contains(Directory.GetFiles(Path.Combine(_db.Work, "mail", "new")), f => File.ReadAllText(f).Contains("Subject: NTest"));
+        }
+    }
+}
