@@ -536,8 +536,8 @@ namespace ZennoRia
                     esgGraphic gCap;
                     gCap = WeldTopCapGeometry.Clone();
                     gCap.Selected = false;
-                    ((esgLine) gCap).Start = theWeldLeft.Start;
-                    ((esgLine) gCap).End = theWeldRight.Start;
+                    ((esgWeldCap) gCap).Start = theWeldLeft.Start;
+                    ((esgWeldCap) gCap).End = theWeldRight.Start;
                     Layer.Add(gCap);
                 }
                 //bottom
@@ -546,8 +546,8 @@ namespace ZennoRia
                     esgGraphic gCap;
                     gCap = WeldBottomCapGeometry.Clone();
                     gCap.Selected = false;
-                    ((esgLine) gCap).End = theWeldLeft.LastPoint;
-                    ((esgLine) gCap).Start = theWeldRight.LastPoint;
+                    ((esgWeldCap) gCap).End = theWeldLeft.LastPoint;
+                    ((esgWeldCap) gCap).Start = theWeldRight.LastPoint;
                     Layer.Add(gCap);
                 }
 

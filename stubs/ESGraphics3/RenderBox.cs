@@ -126,7 +126,8 @@ namespace ESGraphics3
                     FitTo(width, height, FitAlignment.Center);
                     Render(dc, width, height);
                 }
-                bmp.Save(fileName, FormatOf(fileName));
+                // through a FileStream, so Mono's path mapping applies to the file name
+                using (var file = File.Create(fileName)) bmp.Save(file, FormatOf(fileName));
             }
             _scale = s; _left = l; _top = t; _offX = ox; _offY = oy;
         }

@@ -1,6 +1,7 @@
 // Stand-in for the maker's iccPopups.InfoTip (hover "i" icon showing an HTML note), which can't be had.
 // On hover it raises PopupOpening (the handler fills InfoHTML), then drops down a box of InfoSize
-// showing InfoHTML as plain text (tags dropped, line breaks kept, entities decoded).
+// showing InfoHTML as plain text (tags dropped, line breaks kept, entities decoded) until the
+// pointer leaves the icon.
 using System;
 using System.Drawing;
 using System.Net;
@@ -52,6 +53,18 @@ namespace iccPopups.InfoTip
             mPopup.Items.Add(new ToolStripControlHost(text) { AutoSize = false, Size = InfoSize, Margin = Padding.Empty });
             mPopup.Closed += (s, a) => { mPopup.Dispose(); mPopup = null; };
             mPopup.Show(this, new Point(Width, Height));
+        }
+
+        protected override void OnMouseLeave(EventArgs e)
+        {
+            base.OnMouseLeave(e);
+            if (mPopup != null) mPopup.Close();
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && mPopup != null) mPopup.Dispose();
+            base.Dispose(disposing);
         }
 
         protected override void OnPaint(PaintEventArgs e)

@@ -53,16 +53,20 @@ namespace Tests.ZennoRia
 
             // Half the PCS may not be less than the wedge exit point (8.4 mm): 12 is refused.
             float before = box.PCS;
-            box.PCS = 12;
+            box.DragPCS(12);
             Assert.Equal(before, box.PCS, 3);
-            box.PCS = 40;
+            box.DragPCS(40);
             Assert.Equal(40, box.Probe.PCS, 3);
         }
 
         [Fact]
         public void WorkspaceRoundTripKeepsEveryUTAndTOFDSetting()
         {
-            ProbeWorld.Reset(PieceTypeEnum.IDOD);
+            ProbeWorld.Reset(PieceTypeEnum.Plate);
+            frmMain main = Program.MainForm;
+            main.WorkspaceNew();
+            Program.Piece.PieceMode = PieceTypeEnum.IDOD;
+            Program.Piece.ScaleWeld();
             UTProbeUIBox ut = new UTProbeUIBox();
             ut.Probe.Name = "UT 1";
             ut.Probe.Skips = 3;
@@ -90,8 +94,6 @@ namespace Tests.ZennoRia
             tofd.Probe.Transducer.Diameter = 3;
             tofd.UpdateParameterDialog();
 
-            frmMain main = Program.MainForm;
-            main.WorkspaceNew();
             main.mcolProbes.Add(ut);
             main.mcolProbes.Add(tofd);
             XmlDocument saved = main.BuildWorkspace();
@@ -114,19 +116,20 @@ namespace Tests.ZennoRia
             public float PCS
             {
                 get { return valPCS.Value; }
-                set { valPCS.Value = value; }
+            }
+
+            /// <summary>Moves the PCS slider as a user's drag does.</summary>
+            public void DragPCS(float Value)
+            {
+                valPCS.Controls.OfType<ICC.Graphite.Slider>().First().Value = Value;
             }
 
             public void ChooseCrossover(string Text)
             {
-                foreach (System.ComponentModel.IComponent c in ((System.ComponentModel.IContainer)typeof(TOFDProbeUIBox)
-                    .GetField("components", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(this)).Components)
-                {
-                    var menu = c as System.Windows.Forms.ContextMenuStrip;
-                    if (menu == null) continue;
-                    foreach (System.Windows.Forms.ToolStripItem item in menu.Items)
-                        if (item.Text == Text) item.PerformClick();
-                }
+                var button = (ICC.Plastic.ToolButton)Controls.Find("cmdCrossOver", false).Single();
+                var item = button.DropDownMenu.Items.Cast<System.Windows.Forms.ToolStripItem>().Single(i => i.Text == Text);
+                typeof(System.Windows.Forms.ToolStripItem).GetMethod("OnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(item, new object[] { EventArgs.Empty });
             }
         }
     }

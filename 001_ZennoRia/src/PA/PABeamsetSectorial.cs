@@ -57,6 +57,13 @@ namespace ZennoRia.PA {
 			}
 		}
 
+		// Every beam fires the same aperture, so its last element is the last one used.
+		public override int LastElementUsed {
+			get {
+				return (int)(this.StartElement + this.ApertureElements - 1);
+			}
+		}
+
 		// Find the first beam's exit element.
 		public float FirstBeamCenter {
 			get {

@@ -376,7 +376,7 @@ namespace ZennoRia.PA {
 		protected void ParseXMLBaseNode(XmlElement node) {
 			if (node == null)
 				return;
-			StartElement = iccXML.GetAttributeInt(node, "StartElement");
+			StartElement = iccXML.GetAttributeFloat(node, "StartElement");
 			ApertureElements = iccXML.GetAttributeInt(node, "ApertureElements");
 			NumBeams = iccXML.GetAttributeInt(node, "NumBeams");
 			NumSkips = iccXML.GetAttributeInt(node, "NumSkips");

@@ -156,7 +156,7 @@ namespace ZennoRia.PA
 			this.colorPropsWedge.TabIndex = 106;
 			this.colorPropsWedge.TextColor = System.Drawing.Color.Navy;
 			this.toolTipProvider.SetToolTipImage(this.colorPropsWedge, null);
-			this.colorPropsWedge.Changed += new System.EventHandler(this.UpdateDrawing);
+			this.colorPropsWedge.Changed += new System.EventHandler(this.colorPropsWedge_Changed);
 			// 
 			// dock3
 			// 

@@ -1,6 +1,6 @@
 // Stand-in for the maker's ICC.Graphite.Slider (horizontal value slider), which can't be had.
 // The user drags (or clicks, or uses the arrow keys) to pick a Value within Min..Max. Change is raised
-// whenever Value really changes (user or code; setting the same value is silent), Changed when the
+// whenever the user really changes Value (a Value set by code is silent), Changed when the
 // user's edit is finished (mouse released / key pressed). A Value set by code is kept as given, even
 // outside Min..Max (ValueSpinSlider lets its spin pass Max with OverrideMax); the thumb then sits at the end.
 using System;
@@ -35,7 +35,6 @@ namespace ICC.Graphite
                 if (value == mfltValue) return;
                 mfltValue = value;
                 Invalidate();
-                if (Change != null) Change(this, EventArgs.Empty);
             }
         }
 
@@ -50,7 +49,14 @@ namespace ICC.Graphite
 
         void SetFromMouse(int x)
         {
-            Value = Clamp(mfltMin + (float)(x - Thumb / 2) / Track * (mfltMax - mfltMin));
+            UserSet(Clamp(mfltMin + (float)(x - Thumb / 2) / Track * (mfltMax - mfltMin)));
+        }
+
+        void UserSet(float v)
+        {
+            if (v == mfltValue) return;
+            Value = v;
+            if (Change != null) Change(this, EventArgs.Empty);
         }
 
         void EndEdit()
@@ -90,8 +96,8 @@ namespace ICC.Graphite
         {
             base.OnKeyDown(e);
             float step = (mfltMax - mfltMin) / 100f;
-            if (e.KeyCode == Keys.Left) Value = Clamp(mfltValue - step);
-            else if (e.KeyCode == Keys.Right) Value = Clamp(mfltValue + step);
+            if (e.KeyCode == Keys.Left) UserSet(Clamp(mfltValue - step));
+            else if (e.KeyCode == Keys.Right) UserSet(Clamp(mfltValue + step));
             else return;
             EndEdit();
         }

@@ -2,7 +2,8 @@
 // can't be had. Value is a float kept within Min..Max (above Max allowed when OverrideMax).
 // The user changes it with the spin buttons, the Up/Down keys, the mouse wheel or, when EditBox is
 // set, by typing after a click on the number; such an edit first asks Validate, which can cancel it.
-// Change is raised whenever Value really changes (user edit or code); setting the same value is silent.
+// Change is raised when the user really changes Value; a Value set by code is silent (the callers copy
+// whole objects into their controls and rely on that).
 using System;
 using System.Drawing;
 using System.Globalization;
@@ -23,7 +24,7 @@ namespace ICC.Graphite
 
         public event EventHandler Change;
         public event EventHandler MaxChanged;
-        public new event ChangeVaidationHandler Validate;
+        public event ChangeVaidationHandler Validate;
 
         public SpinLabel()
         {
@@ -89,7 +90,6 @@ namespace ICC.Graphite
                 if (v == mfltValue) return;
                 mfltValue = v;
                 Invalidate();
-                if (Change != null) Change(this, EventArgs.Empty);
             }
         }
 
@@ -107,7 +107,9 @@ namespace ICC.Graphite
             if (v == mfltValue) return;
             bool cancel = false;
             if (Validate != null) Validate(mfltValue, v, out cancel);
-            if (!cancel) Value = v;
+            if (cancel) return;
+            Value = v;
+            if (Change != null) Change(this, EventArgs.Empty);
         }
 
         Rectangle UpRect { get { return new Rectangle(Width - ButtonWidth, 0, ButtonWidth, Height / 2); } }

@@ -1,5 +1,8 @@
 // Stand-in for the maker's ICC.Popups.Popup (drop-down window hosting one control), which can't be had:
 // a ToolStripDropDown whose only item hosts the content, so the content's Parent is this Popup.
+// Callers build a new Popup (and content) for every drop-down, so a closed Popup disposes itself
+// (and its content) once the events in progress are done.
+using System;
 using System.Windows.Forms;
 
 namespace ICC.Popups
@@ -25,6 +28,14 @@ namespace ICC.Popups
         {
             Show(owner, new System.Drawing.Point(0, owner.Height));
             mctlContent.Focus();
+        }
+
+        protected override void OnClosed(ToolStripDropDownClosedEventArgs e)
+        {
+            base.OnClosed(e);
+            EventHandler idle = null;
+            idle = (s, a) => { Application.Idle -= idle; Dispose(); };
+            Application.Idle += idle;
         }
     }
 }

@@ -1,6 +1,7 @@
 // Stand-in for the maker's ICC.Popups.SuperTooltip (rich tooltip component), which can't be had:
 // keeps a text and an optional image per target; Control targets show them through an owner-drawn
-// WinForms ToolTip (image under the text), ToolStripItem targets show the text as their ToolTipText. ICC.iccLocalization rewrites the texts.
+// WinForms ToolTip (image under the text), ToolStripItem targets show the text as their ToolTipText.
+// ICC.iccLocalization rewrites the texts.
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
@@ -17,11 +18,12 @@ namespace ICC.Popups
         public SuperTooltip()
         {
             mTip.OwnerDraw = true;
+            mTip.ShowAlways = true;
             mTip.Popup += (s, e) =>
             {
                 Size size = TextRenderer.MeasureText(GetToolTip(e.AssociatedControl), SystemFonts.StatusFont);
                 Image img;
-                if (mImages.TryGetValue(e.AssociatedControl, out img))
+                if (e.AssociatedControl != null && mImages.TryGetValue(e.AssociatedControl, out img))
                     size = new Size(System.Math.Max(size.Width, img.Width), size.Height + img.Height + 4);
                 e.ToolTipSize = new Size(size.Width + 8, size.Height + 8);
             };
@@ -32,7 +34,7 @@ namespace ICC.Popups
                 Size text = TextRenderer.MeasureText(e.ToolTipText, SystemFonts.StatusFont);
                 TextRenderer.DrawText(e.Graphics, e.ToolTipText, SystemFonts.StatusFont, new Point(e.Bounds.X + 4, e.Bounds.Y + 4), SystemColors.InfoText);
                 Image img;
-                if (mImages.TryGetValue(e.AssociatedControl, out img))
+                if (e.AssociatedControl != null && mImages.TryGetValue(e.AssociatedControl, out img))
                     e.Graphics.DrawImage(img, e.Bounds.X + 4, e.Bounds.Y + 8 + text.Height, img.Width, img.Height);
             };
         }
