@@ -6,14 +6,14 @@ namespace ZennoRia
 {
 	/// <summary>
 	/// The document details of a workspace. Report headers and footers fill [[Title]],
-	/// [[Customer]], [[Author]] and [[Date]] from these fields; frmWorkspaceInfo edits them.
+	/// [[Customer]], [[Author]] and [[Date]] from these properties; frmWorkspaceInfo edits them in a property grid.
 	/// </summary>
 	public class WorkspaceInformation
 	{
-		public string Title = "";
-		public string Customer = "";
-		public string Author = "";
-		public string Date = DateTime.Today.ToShortDateString();
+		public string Title { get; set; } = "";
+		public string Customer { get; set; } = "";
+		public string Author { get; set; } = "";
+		public string Date { get; set; } = DateTime.Today.ToShortDateString();
 
 		public XmlElement BuildXMLNode(XmlDocument doc)
 		{

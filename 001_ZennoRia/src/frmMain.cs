@@ -245,7 +245,16 @@ namespace ZennoRia
 			ProbePicker Picker = new ProbePicker();
 			Picker.AddProbe += new EventHandler(this.ProbePicker_AddProbe);
 			Popup popup = new Popup(Picker);
+			popup.Closed += new ToolStripDropDownClosedEventHandler(this.Popup_Closed);
 			popup.Show(cmdAddProbe);
+		}
+
+		/// <summary>
+		/// Focus comes back to the window, so its shortcut keys do not reach the closed popup.
+		/// </summary>
+		private void Popup_Closed(object sender, ToolStripDropDownClosedEventArgs e)
+		{
+			renderBox.Focus();
 		}
 
 		/// <summary>

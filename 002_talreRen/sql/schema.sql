@@ -9,7 +9,7 @@ create table _MDTables (
     ViewName nvarchar(128) null,
     GridCriteria nvarchar(max) null,
     StateMachine nvarchar(max) null,
-    GridAutoFetch bit not null default 0,
+    GridAutoFetch bit null default 0,
     SumFields nvarchar(255) null
 );
 create table _MDFields (
@@ -17,13 +17,13 @@ create table _MDFields (
     FieldName nvarchar(128) not null,
     Caption nvarchar(255) null,
     Description nvarchar(max) null,
-    Required bit not null default 0,
-    ShowFilter bit not null default 0,
-    ShowColumn bit not null default 0,
+    Required bit null default 0,
+    ShowFilter bit null default 0,
+    ShowColumn bit null default 0,
     DefaultValue nvarchar(255) null,
     PickList nvarchar(max) null,
     GridFormat nvarchar(50) null,
-    Ordinal int not null default 0,
+    Ordinal int null default 0,
     primary key (TableName, FieldName)
 );
 create table _MDParameters (

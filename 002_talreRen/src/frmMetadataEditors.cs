@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
@@ -33,7 +34,7 @@ namespace talreRen
             toolbar.Items.Add(new ToolStripButton("Add", Resources.RecordAdd, (s, e) => AddRow()));
             toolbar.Items.Add(new ToolStripButton("Delete", Resources.RecordDelete, (s, e) => DeleteRow()));
             toolbar.Items.Add(new ToolStripButton("Save", Resources.FileSave, (s, e) => Save()));
-            toolbar.Items.Add(new ToolStripButton("Undo", Resources.Edit_Undo, (s, e) => _Table.RejectChanges()));
+            toolbar.Items.Add(new ToolStripButton("Undo", Resources.Edit_Undo, (s, e) => Undo()));
             toolbar.Items.Add(new ToolStripButton("Refresh", Resources.Refresh, (s, e) => LoadTable()));
             Controls.Add(grid);
             Controls.Add(toolbar);
@@ -77,10 +78,14 @@ namespace talreRen
             }
         }
 
-        public DataRow AddRow()
+        public DataRowView AddRow()
         {
-            DataRow row = _MetadataCache.Engine.NewDataRow(_Table);
-            _Table.Rows.Add(row);
+            // The new row stays in edit until Save, so its key columns can be typed in first.
+            DataRowView row = _Table.DefaultView.AddNew();
+            if (_Table.Columns.Contains("UUID"))
+            {
+                row["UUID"] = SimpleDataEngine.NewUUID();
+            }
             return row;
         }
 
@@ -88,14 +93,27 @@ namespace talreRen
         {
             if (grid.CurrentRow != null)
             {
-                ((DataRowView)grid.CurrentRow.DataBoundItem).Row.Delete();
+                ((DataRowView)grid.CurrentRow.DataBoundItem).Delete();
             }
+        }
+
+        void Undo()
+        {
+            grid.CancelEdit();
+            foreach (DataRowView row in new ArrayList(_Table.DefaultView))
+            {
+                row.CancelEdit();
+            }
+            _Table.RejectChanges();
         }
 
         public virtual void Save()
         {
             grid.EndEdit();
-            BindingContext[_Table].EndCurrentEdit();
+            foreach (DataRowView row in new ArrayList(_Table.DefaultView))
+            {
+                row.EndEdit();
+            }
             _MetadataCache.Engine.UpdateDataTable(_Table);
             _Table.AcceptChanges();
         }

@@ -69,6 +69,7 @@ public class DeactivationForm : Form
         this.btnCancel.Text = "Cancel";
         this.AcceptButton = this.btnOK;
         this.CancelButton = this.btnCancel;
+        this.BackColor = System.Drawing.Color.White;
         this.ClientSize = new System.Drawing.Size(344, 113);
         this.Controls.Add(this.lbMessage);
         this.Controls.Add(this.txtSoftwareKey);

@@ -16,7 +16,9 @@ static class Program
     static void Main(string[] args)
     {
         auto = Array.IndexOf(args, "--auto") >= 0;
-        string serial = args.Length > (auto ? 1 : 0) ? args[args.Length - 1] : "00000-00000-00000-00000";
+        string serial = "00000-00000-00000-00000";              // shown and sent, not valid
+        foreach (string a in args)
+            if (a != "--auto") serial = a;
         timer.Tick += ClickNext;
 
         // The product key 001 uses
@@ -44,9 +46,6 @@ static class Program
 
         Answer("btnOK", "OK", "btnCancel");                     // Deactivate, refused, Cancel
         Console.WriteLine("DeActivate(): " + license.DeActivate());
-
-        GC.Collect();
-        GC.WaitForPendingFinalizers();
     }
 
     static void Answer(params string[] buttons)

@@ -37,6 +37,9 @@ static class Program
         {
             db.Kill();
             smtp.Kill();
+            db.WaitForExit();
+            smtp.WaitForExit();
+            Directory.Delete(work, true);
         }
     }
 
@@ -53,25 +56,25 @@ static class Program
         Console.WriteLine("Granted: {0}; admin: {1}; escdb_user: {2}", string.Join(", ", engine.RolesGranted), engine.UserIsAdmin, engine.IsRoleGranted("escdb_user"));
 
         // records keyed by UUID
-        engine.Execute("create table Customers (UUID varchar(41) not null primary key, Name varchar(50), City varchar(50), Rating int)");
-        DataRow row = engine.NewDataRow("Customers");
+        engine.Execute("create table Customer (UUID varchar(41) not null primary key, Name varchar(50), City varchar(50), Rating int)");
+        DataRow row = engine.NewDataRow("Customer");
         string uuid = (string)row["UUID"];
         row["Name"] = "Ada";
         row["City"] = "London";
         engine.UpdateDataRow(row);
-        row = engine.OpenRecord("Customers", uuid);
+        row = engine.OpenRecord("Customer", uuid);
         row["City"] = "Paris";
         Console.WriteLine("Record {0}: City changed {1}, Name changed {2}", uuid, engine.HasFieldChanged(row, "City"), engine.HasFieldChanged(row, "Name"));
         engine.UpdateDataRow(row);
-        Console.WriteLine("Updated city: {0}", engine.OpenRecord("Customers", uuid, new[] { "City" })["City"]);
+        Console.WriteLine("Updated city: {0}", engine.OpenRecord("Customer", uuid, new[] { "City" })["City"]);
         SqlTransactionDemo(engine, row);
-        DataTable all = engine.OpenTable("select * from Customers where City=@City order by Name", "Paris");
+        DataTable all = engine.OpenTable("select * from Customer where City=@City order by Name", "Paris");
         Console.WriteLine("Customers in Paris: {0}", string.Join(", ", all.Rows.Cast<DataRow>().Select(r => r["Name"])));
-        DataTable keyed = engine.ExecuteTableReader("select * from Customers", "Customers");
+        DataTable keyed = engine.ExecuteTableReader("select * from Customer", "Customer");
         keyed.Rows.Cast<DataRow>().First(r => (string)r["Name"] == "Grace").Delete();
         engine.UpdateDataTable(keyed);
-        engine.DeleteRecord("Customers", uuid);
-        Console.WriteLine("After deletes: {0} customers", engine.ExecuteRowReader("select count(*) as N from Customers", "Customers")["N"]);
+        engine.DeleteRecord("Customer", uuid);
+        Console.WriteLine("After deletes: {0} customers", engine.ExecuteRowReader("select count(*) as N from Customer", "Customer")["N"]);
 
         // named parameters and a sequence value
         engine.SetParameterValue("Greeting", "Hello");
@@ -91,18 +94,22 @@ static class Program
 
         // the metadata model
         MetadataCache md = new MetadataCache(engine);
-        md.SyncTableMetadata("Customers", false);
-        MetadataField city = MetadataField.MetadataLoad(engine, "Customers", "City");
+        md.SyncTableMetadata("Customer", false);
+        MetadataField city = MetadataField.MetadataLoad(engine, "Customer", "City");
         city.DefaultValue = "Paris";
         city.PickList = ",Paris, London ,Rome";
+        city.ShowColumn = true;
         city.MetadataSave(engine);
-        MetadataTable mdt = MetadataTable.MetadataLoad(engine, "Customers");
-        mdt.Caption = "Customer";
+        MetadataField name = MetadataField.MetadataLoad(engine, "Customer", "Name");
+        name.ShowColumn = true;
+        name.MetadataSave(engine);
+        MetadataTable mdt = MetadataTable.MetadataLoad(engine, "Customer");
+        mdt.Caption = "Client";
         mdt.MetadataSave(engine);
-        mdt = md.Table("Customers");
+        mdt = md.Table("Customer");
         Console.WriteLine("Metadata {0}: caption {1}, plural {2}, fields {3}", mdt.Name, mdt.Caption, mdt.Plural, string.Join(", ", mdt.TableFields().Select(f => f.Name)));
         Console.WriteLine("City pick list: {0}", string.Join("|", engine.PickListValues(mdt.Field("City"))));
-        DataRow fresh = md.NewDataRow("Customers");
+        DataRow fresh = md.NewDataRow("Customer");
         mdt.CaptionFormat = "{Name} ({City})";
         fresh["Name"] = "Linus";
         engine.UpdateDataRow(fresh);
@@ -123,7 +130,7 @@ static class Program
 
         // forms
         Application.EnableVisualStyles();
-        AutoClose(f => { TreeView tree = (TreeView)f.Controls.Find("treeMetadata", true)[0]; tree.SelectedNode = tree.Nodes.Find("Customers", true)[0]; });
+        AutoClose(f => { TreeView tree = (TreeView)f.Controls.Find("treeMetadata", true)[0]; tree.SelectedNode = tree.Nodes.Find("Customer", true)[0]; });
         md.OpenMetadataManager();
         AutoClose(f => { });
         md.OpenParamterEditor();
@@ -146,7 +153,7 @@ static class Program
 
     static MetadataField QueryPick(MetadataField field)
     {
-        field.PickList = "?SCity from Customers";
+        field.PickList = "?SCity from Customer";
         return field;
     }
 

@@ -34,10 +34,10 @@ namespace SqlServer
                 string schema = args.Length > 2 ? args[2] : Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "schema.sql");
                 using (var db = Session.OpenDb())
                 {
-                    new SqliteCommand("pragma journal_mode=wal", db).ExecuteNonQuery();
-                    new SqliteCommand("create table sys_role_members (MemberName nvarchar(128) collate nocase, RoleName nvarchar(128) collate nocase, primary key (MemberName, RoleName))", db).ExecuteNonQuery();
-                    foreach (string s in Session.Split(Regex.Replace(File.ReadAllText(schema), @"--[^\n]*", "")))
-                        new SqliteCommand(Session.Translate(s, null, ""), db).ExecuteNonQuery();
+                    var sql = new List<string> { "pragma journal_mode=wal", "create table sys_role_members (MemberName nvarchar(128) collate nocase, RoleName nvarchar(128) collate nocase, primary key (MemberName, RoleName))" };
+                    sql.AddRange(Session.Split(Regex.Replace(File.ReadAllText(schema), @"--[^\n]*", "")).Select(s => Session.Translate(s, null, "")));
+                    foreach (string s in sql)
+                        using (var cmd = new SqliteCommand(s, db)) cmd.ExecuteNonQuery();
                 }
             }
             var listener = new TcpListener(IPAddress.Loopback, int.Parse(args[0]));
@@ -51,7 +51,11 @@ namespace SqlServer
         }
     }
 
-    class Col { public string Name, Table, Base; public int Kind, Len; public bool Key, Null; }
+    class Col
+    {
+        public string Name, Table, Base; public int Kind, Len; public bool Key, Null;
+        public bool Fixed { get { return !Null && Kind != 0 && Kind != 6; } } // NOT NULL numbers and dates go as fixed-length types
+    }
 
     class Session
     {
@@ -109,6 +113,7 @@ namespace SqlServer
             }
             catch (IOException) { }
             catch (ObjectDisposedException) { }
+            catch (Exception e) { Console.Error.WriteLine(e); }
             finally { _client.Close(); if (_db != null) _db.Dispose(); }
         }
 
@@ -258,7 +263,11 @@ namespace SqlServer
             int ret = 0;
             proc = proc.Split('.').Last().Trim('[', ']');
             if (string.Equals(proc, "sp_executesql", StringComparison.OrdinalIgnoreCase))
-                RunText((string)prms[0].Value, Dict(prms.Skip(2)), 0xFF);
+            {
+                bool fmtOnly = _fmtOnly, browse = _browse; // SET options inside sp_executesql end with it
+                try { RunText((string)prms[0].Value, Dict(prms.Skip(2)), 0xFF); }
+                finally { _fmtOnly = fmtOnly; _browse = browse; }
+            }
             else
                 ret = CallProc(proc, Dict(prms));
             B(0x79); L(ret);
@@ -418,7 +427,8 @@ namespace SqlServer
             if (_fmtOnly && !query) return;
             SqliteCommand cmd = Command(Translate(stmt, prms, _user), prms);
             if (query) { Select(cmd, doneTok); return; }
-            int n = cmd.ExecuteNonQuery();
+            int n;
+            using (cmd) n = cmd.ExecuteNonQuery();
             int curCmd = verb == "insert" ? 0xC3 : verb == "delete" ? 0xC4 : verb == "update" ? 0xC5 : 0;
             Done(doneTok, curCmd != 0 ? 0x11 : 0x01, curCmd, curCmd != 0 ? n : 0);
         }
@@ -435,7 +445,7 @@ namespace SqlServer
             return cmd;
         }
 
-        int NonQuery(string sql, Dictionary<string, object> prms) { return Command(sql, prms).ExecuteNonQuery(); }
+        int NonQuery(string sql, Dictionary<string, object> prms) { using (var cmd = Command(sql, prms)) return cmd.ExecuteNonQuery(); }
 
         // T-SQL that SQLite doesn't speak, rewritten.
         public static string Translate(string sql, Dictionary<string, object> prms, string user)
@@ -444,12 +454,16 @@ namespace SqlServer
             sql = Regex.Replace(sql, @"\bsuser_sname\(\s*\)", "'" + user.Replace("'", "''") + "'", RegexOptions.IgnoreCase);
             sql = Regex.Replace(sql, @"(?<![\w'])N'", "'");
             // '+' between strings (a literal or a string parameter on either side) becomes '||'.
-            string operand = @"('(?:[^']|'')*'|@\w+)";
-            sql = Regex.Replace(sql, operand + @"\s*\+\s*" + operand, mt =>
+            string operand = @"('(?:[^']|'')*'|@?[\w.\[\]]+)", was;
+            do
             {
-                Func<string, bool> isText = s => s.StartsWith("'") || (prms != null && prms.ContainsKey(s.Substring(1)) && prms[s.Substring(1)] is string);
-                return isText(mt.Groups[1].Value) || isText(mt.Groups[2].Value) ? mt.Groups[1].Value + " || " + mt.Groups[2].Value : mt.Value;
-            });
+                was = sql;
+                sql = Regex.Replace(sql, operand + @"\s*\+\s*" + operand, mt =>
+                {
+                    Func<string, bool> isText = s => s.StartsWith("'") || (s.StartsWith("@") && prms != null && prms.ContainsKey(s.Substring(1)) && prms[s.Substring(1)] is string);
+                    return isText(mt.Groups[1].Value) || isText(mt.Groups[2].Value) ? mt.Groups[1].Value + " || " + mt.Groups[2].Value : mt.Value;
+                });
+            } while (sql != was);
             // select top n ...  ->  select ... limit n (at the end of that select, inside any parentheses)
             for (Match mt; (mt = Regex.Match(sql, @"\bselect\s+top\s+\(?(\d+)\)?\s+", RegexOptions.IgnoreCase)).Success;)
             {
@@ -476,6 +490,7 @@ namespace SqlServer
         {
             var cols = new List<Col>();
             var rows = new List<object[]>();
+            using (cmd)
             using (SqliteDataReader r = cmd.ExecuteReader())
             {
                 DataTable schema = r.GetSchemaTable();
@@ -519,11 +534,11 @@ namespace SqlServer
                 {
                     case KStr: B(0xE7); US(c.Len > 0 ? c.Len * 2 : 0xFFFF); Bytes(Collation); break;
                     case KBin: B(0xA5); US(0xFFFF); break;
-                    case KInt: B(0x26); B(4); break;
-                    case KBig: B(0x26); B(8); break;
-                    case KBit: B(0x68); B(1); break;
-                    case KDate: B(0x6F); B(8); break;
-                    case KFlt: B(0x6D); B(8); break;
+                    case KInt: if (c.Fixed) B(0x38); else { B(0x26); B(4); } break;
+                    case KBig: if (c.Fixed) B(0x7F); else { B(0x26); B(8); } break;
+                    case KBit: if (c.Fixed) B(0x32); else { B(0x68); B(1); } break;
+                    case KDate: if (c.Fixed) B(0x3D); else { B(0x6F); B(8); } break;
+                    case KFlt: if (c.Fixed) B(0x3E); else { B(0x6D); B(8); } break;
                 }
                 BVar(c.Name);
             }
@@ -570,16 +585,18 @@ namespace SqlServer
                     L(0);
                     return;
             }
-            if (v == null) { B(0); return; }
+            if (v == null && !c.Fixed) { B(0); return; }
+            if (v == null) v = c.Kind == KDate ? new DateTime(1900, 1, 1) : (object)0;
+            if (!c.Fixed) B(c.Kind == KInt ? 4 : c.Kind == KBit ? 1 : 8);
             switch (c.Kind)
             {
-                case KInt: B(4); L(Convert.ToInt32(v)); break;
-                case KBig: B(8); LL(Convert.ToInt64(v)); break;
-                case KBit: B(1); B(v is string ? ((string)v == "1" || string.Equals((string)v, "true", StringComparison.OrdinalIgnoreCase) ? 1 : 0) : Convert.ToBoolean(v) ? 1 : 0); break;
-                case KFlt: B(8); Bytes(BitConverter.GetBytes(Convert.ToDouble(v, CultureInfo.InvariantCulture))); break;
+                case KInt: L(Convert.ToInt32(v)); break;
+                case KBig: LL(Convert.ToInt64(v)); break;
+                case KBit: B(v is string ? ((string)v == "1" || string.Equals((string)v, "true", StringComparison.OrdinalIgnoreCase) ? 1 : 0) : Convert.ToBoolean(v) ? 1 : 0); break;
+                case KFlt: Bytes(BitConverter.GetBytes(Convert.ToDouble(v, CultureInfo.InvariantCulture))); break;
                 case KDate:
                     DateTime d = v is DateTime ? (DateTime)v : DateTime.Parse(v.ToString(), CultureInfo.InvariantCulture);
-                    B(8); L((d.Date - new DateTime(1900, 1, 1)).Days); L((int)Math.Round(d.TimeOfDay.TotalMilliseconds * 0.3));
+                    L((d.Date - new DateTime(1900, 1, 1)).Days); L((int)Math.Round(d.TimeOfDay.TotalMilliseconds * 0.3));
                     break;
             }
         }
@@ -621,7 +638,7 @@ namespace SqlServer
                     p["s"] = Arg(prms, proc, "SeqenceID");
                     NonQuery("insert or ignore into _MDSequences (SequenceID, Value) values (@s, 0)", p);
                     NonQuery("update _MDSequences set Value = Value + 1 where SequenceID = @s", p);
-                    return Convert.ToInt32(Command("select Value from _MDSequences where SequenceID = @s", p).ExecuteScalar());
+                    using (var cmd = Command("select Value from _MDSequences where SequenceID = @s", p)) return Convert.ToInt32(cmd.ExecuteScalar());
                 case "pcacheaddtable": // registers the table and keeps its Modified stamp current through triggers
                     {
                         string t = TableName(Arg(prms, proc, "TableName"));
@@ -644,12 +661,14 @@ namespace SqlServer
                     {
                         p["u"] = Arg(prms, proc, "UUID");
                         var tables = new List<string>();
-                        using (var r = Command("select name from sqlite_master where type = 'table' and name not like 'sqlite%'", null).ExecuteReader())
+                        using (var cmd = Command("select name from sqlite_master where type = 'table' and name not like 'sqlite%'", null))
+                        using (var r = cmd.ExecuteReader())
                             while (r.Read()) tables.Add(r.GetString(0));
                         foreach (string t in tables)
                         {
                             var cols = new List<string>();
-                            using (var r = Command("pragma table_info([" + t + "])", null).ExecuteReader())
+                            using (var cmd = Command("pragma table_info([" + t + "])", null))
+                            using (var r = cmd.ExecuteReader())
                                 while (r.Read()) cols.Add(r.GetString(1));
                             foreach (string c in cols.Where(c => c.EndsWith("UUID", StringComparison.OrdinalIgnoreCase) && !c.Equals("UUID", StringComparison.OrdinalIgnoreCase)))
                                 NonQuery(string.Format("delete from [{0}] where [{1}] = @u", t, c), p);

@@ -51,7 +51,9 @@ namespace iccPopups.InfoTip
             };
             mPopup = new ToolStripDropDown { AutoSize = false, Padding = Padding.Empty, Size = InfoSize };
             mPopup.Items.Add(new ToolStripControlHost(text) { AutoSize = false, Size = InfoSize, Margin = Padding.Empty });
-            mPopup.Closed += (s, a) => { mPopup.Dispose(); mPopup = null; };
+            // Not disposed here: Mono's message loop still holds a closed drop-down and fails on a
+            // disposed one at the next click.
+            mPopup.Closed += (s, a) => { mPopup = null; };
             mPopup.Show(this, new Point(Width, Height));
         }
 

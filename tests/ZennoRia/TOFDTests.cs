@@ -51,12 +51,13 @@ namespace Tests.ZennoRia
             box.ChooseCrossover("75% crossover");
             Assert.Equal(box.Probe.CrossoverPCS(75), box.PCS, 2);
 
-            // Half the PCS may not be less than the wedge exit point (8.4 mm): 12 is refused.
-            float before = box.PCS;
-            box.DragPCS(12);
-            Assert.Equal(before, box.PCS, 3);
-            box.DragPCS(40);
-            Assert.Equal(40, box.Probe.PCS, 3);
+            // Half the PCS may not be less than the wedge exit point (8.4 mm): stepping the spin
+            // down 1 mm at a time stops at the last PCS of 16.8 mm or more.
+            float preset = box.Probe.PCS;
+            for (int i = 0; i < 40; i++)
+                box.WheelPCSDown();
+            Assert.Equal(preset - 34, box.Probe.PCS, 3);
+            Assert.Equal(preset - 34, box.PCS, 3);
         }
 
         [Fact]
@@ -96,6 +97,7 @@ namespace Tests.ZennoRia
 
             main.mcolProbes.Add(ut);
             main.mcolProbes.Add(tofd);
+            main.RenderSideView(new RenderBox());
             XmlDocument saved = main.BuildWorkspace();
             string file = Path.Combine(Path.GetTempPath(), "TOFDTests.ebwk");
             saved.Save(file);
@@ -118,10 +120,12 @@ namespace Tests.ZennoRia
                 get { return valPCS.Value; }
             }
 
-            /// <summary>Moves the PCS slider as a user's drag does.</summary>
-            public void DragPCS(float Value)
+            /// <summary>One mouse-wheel step down on the PCS spin, as a user does it.</summary>
+            public void WheelPCSDown()
             {
-                valPCS.Controls.OfType<ICC.Graphite.Slider>().First().Value = Value;
+                var spin = valPCS.Controls.OfType<ICC.Graphite.SpinLabel>().Single();
+                typeof(System.Windows.Forms.Control).GetMethod("OnMouseWheel", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(spin, new object[] { new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.None, 0, 0, 0, -120) });
             }
 
             public void ChooseCrossover(string Text)

@@ -137,8 +137,9 @@ namespace Tests.ZennoRia
 
             // A TOFD box ignores a UT probe set.
             TOFDProbeUIBox tofd = new TOFDProbeUIBox();
+            string before = tofd.Probe.BuildXMLNode(new XmlDocument()).OuterXml;
             tofd.LoadProbeSet(file);
-            Assert.Equal("Probe", tofd.Text);
+            Assert.Equal(before, tofd.Probe.BuildXMLNode(new XmlDocument()).OuterXml);
         }
 
         [Fact]

@@ -128,7 +128,7 @@ namespace Tests.talreRen
         {
             AdvancedDataEngine engine = _db.Engine();
             engine.SetParameterValue("PTest", "one");
-            engine.SetParameterValue("PTest", "two");
+            StandIn.NoDialog(() => engine.SetParameterValue("PTest", "two"));
             Assert.Equal("two", engine.GetParameterValue("PTest"));
             Assert.Equal("none", engine.GetParameterValue("PMissing", "none"));
             int first = engine.GetNextSequenceValue("STest");

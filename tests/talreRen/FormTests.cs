@@ -25,27 +25,34 @@ namespace Tests.talreRen
         }
 
         [Fact]
-        public void MetadataManagerListsFilteredTablesAndMovesFields()
+        public void MetadataManagerListsFilteredTablesSyncsCachesAndMovesFields()
         {
             MetadataCache md = Cache("mm.xml");
             md.Engine.Execute("create table MMTest (UUID varchar(41) not null primary key, A int, B int)");
             md.SyncTableMetadata("MMTest");
             md.Engine.ExecuteNonQuery("update _MDFields set ShowColumn=1 where TableName='MMTest'");
+            md.Engine.Execute("create table MMNew (Id int not null primary key)");
             string[] listed = null;
             StandIn.Dialog(md.OpenMetadataManager, f =>
             {
-                f.Controls.Find("toolbarFilter", true).Cast<ToolStrip>().Single().Items.Cast<ToolStripItem>().OfType<ToolStripTextBox>().Single().Text = "MMT";
+                ToolStripItemCollection tools = f.Controls.Find("toolbar", true).Cast<ToolStrip>().Single().Items;
+                foreach (string button in new[] { "cmdSyncTable", "cmdAddTableToPCache" })
+                {
+                    StandIn.Dialog(tools[button].PerformClick, g => { ((frmTableName)g).TableName = "MMNew"; ((Button)g.AcceptButton).PerformClick(); });
+                }
+                f.Controls.Find("toolbarFilter", true).Cast<ToolStrip>().Single().Items.OfType<ToolStripTextBox>().Single().Text = "MMT";
                 TreeView tree = (TreeView)f.Controls.Find("treeMetadata", true)[0];
                 TreeNode table = tree.Nodes.Find("MMTest", true).Single();
                 listed = table.Parent.Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray();
                 table.Expand();
                 tree.SelectedNode = table.Nodes.Cast<TreeNode>().Single(n => n.Text == "B");
-                PropertyGrid grid = (PropertyGrid)f.Controls.Find("Properties", true)[0];
-                Assert.IsType<MetadataField>(grid.SelectedObject);
-                f.Controls.Find("toolbar", true).Cast<ToolStrip>().Single().Items["cmdFieldMoveUp"].PerformClick();
+                Assert.IsType<MetadataField>(((PropertyGrid)f.Controls.Find("Properties", true)[0]).SelectedObject);
+                tools["cmdFieldMoveUp"].PerformClick();
             });
             Assert.Equal(new[] { "MMTest" }, listed);
             Assert.Equal(new[] { "UUID", "B", "A" }, md.Engine.OpenQuery("select FieldName from _MDFields where TableName='MMTest' order by Ordinal").Rows.Cast<DataRow>().Select(r => (string)r[0]));
+            Assert.Equal("Id", md.Engine.OpenTable("select FieldName from _MDFields where TableName=@T", "MMNew").Rows[0][0]);
+            Assert.Single(md.Engine.OpenTable("select * from _MDPCache where TableName=@T", "MMNew").Rows);
         }
 
         [Fact]
@@ -55,7 +62,7 @@ namespace Tests.talreRen
             StandIn.Dialog(md.OpenParamterEditor, f =>
             {
                 frmMetadataGridEditor ed = (frmMetadataGridEditor)f;
-                DataRow row = ed.AddRow();
+                DataRowView row = ed.AddRow();
                 row["Name"] = "EdTest";
                 row["Value"] = "saved";
                 ed.Save();

@@ -88,7 +88,7 @@ namespace Tests.talreRen
             UITypeEditor editor = (UITypeEditor)System.ComponentModel.TypeDescriptor.GetProperties(typeof(MetadataTable))["StateMachineXml"].GetEditor(typeof(UITypeEditor));
             string xml = "<StateMachine InitialState=\"Open\"><State Name=\"Open\" /></StateMachine>";
             object edited = editor.EditValue(null, new DialogService(), xml);
-            var service = new MidaRio.StateService();
+            var service = new global::MidaRio.StateService();
             service.XML = (string)edited;
             Assert.Equal("Open", service.InitialState.Name);
         }

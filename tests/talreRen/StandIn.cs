@@ -76,12 +76,23 @@ namespace Tests.talreRen
         /// </summary>
         public static void Dialog(Action show, Action<Form> act)
         {
+            Assert.True(Shows(show, act), "no dialog was shown");
+        }
+
+        /// <summary>Runs show and fails if it opened a dialog (closing it, so the test ends).</summary>
+        public static void NoDialog(Action show)
+        {
+            Assert.False(Shows(show, f => { }), "a dialog was shown");
+        }
+
+        static bool Shows(Action show, Action<Form> act)
+        {
             Exception error = null;
             bool seen = false;
             System.Windows.Forms.Timer t = new System.Windows.Forms.Timer { Interval = 200 };
             t.Tick += (s, e) =>
             {
-                Form f = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Modal && x.Visible);
+                Form f = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Modal && x.Visible && !x.InvokeRequired);
                 if (f == null) return;
                 t.Stop();
                 seen = true;
@@ -93,11 +104,12 @@ namespace Tests.talreRen
             show();
             t.Dispose();
             if (error != null) System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(error).Throw();
-            Assert.True(seen, "no dialog was shown");
+            return seen;
         }
     }
 
-    [CollectionDefinition("talreRen")]
+    // The forms tests show modal dialogs, so they run alone, after the parallel tests.
+    [CollectionDefinition("talreRen", DisableParallelization = true)]
     public class StandInCollection : ICollectionFixture<StandIn>
     {
     }

@@ -20,7 +20,7 @@ namespace ZennoRia.PA
 		private ESGraphics3.RenderBox Preview = new ESGraphics3.RenderBox();
 		private ValueLabel valAlphaAngle = new ValueLabel();
 		private ValueSpinSlider valStartElement = BeamToolbar.Slider("Start Element", UnitModes.Quantity, 1, 255);
-		private ValueSpinSlider valApertureElements = BeamToolbar.Slider("Aperture Elements", UnitModes.Quantity, 1, 255);
+		private ValueSpinSlider valApertureElements = BeamToolbar.Slider("Aperture", UnitModes.Quantity, 1, 255);
 		private ValueSpinSlider valNumBeams = BeamToolbar.Slider("Beams", UnitModes.Quantity, 1, 255);
 		private ValueSpinSlider valElementStep = BeamToolbar.Slider("Element Step", UnitModes.Quantity, 1, 255);
 		private ValueSpinSlider valRefractedAngle = BeamToolbar.Slider("$1079 Refracted Angle", UnitModes.Angle, 0, 89);

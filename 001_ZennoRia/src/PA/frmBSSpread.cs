@@ -21,8 +21,8 @@ namespace ZennoRia.PA
 		private ESGraphics3.RenderBox Preview = new ESGraphics3.RenderBox();
 		private ValueLabel valBeamDeviation = new ValueLabel();
 		private ValueSpinSlider valStartElement = BeamToolbar.Slider("Start Element", UnitModes.Quantity, 1, 255);
-		private ValueSpinSlider valApertureElements = BeamToolbar.Slider("Aperture Elements", UnitModes.Quantity, 1, 255);
-		private ValueSpinSlider valNumBeams = BeamToolbar.Slider("Beams", UnitModes.Quantity, 1, 255);
+		private ValueSpinSlider valApertureElements = BeamToolbar.Slider("Aperture", UnitModes.Quantity, 1, 255);
+		private ValueSpinSlider valNumBeams = BeamToolbar.Slider("Beams", UnitModes.Quantity, 2, 255);
 		private ValueSpinSlider valElementStep = BeamToolbar.Slider("Element Step", UnitModes.Quantity, 1, 255);
 		private ValueSpinSlider valAngleMin = BeamToolbar.Slider("Angle Min", UnitModes.Angle, 0, 89);
 		private ValueSpinSlider valAngleMax = BeamToolbar.Slider("Angle Max", UnitModes.Angle, 0, 89);

@@ -1,7 +1,7 @@
 // Stand-in for the maker's ICC.Popups.Popup (drop-down window hosting one control), which can't be had:
 // a ToolStripDropDown whose only item hosts the content, so the content's Parent is this Popup.
-// Callers build a new Popup (and content) for every drop-down, so a closed Popup disposes itself
-// (and its content) once the events in progress are done.
+// A closed Popup is left to the garbage collector: disposing it makes Mono's message loop fail on
+// the next drop-down it shows (it still holds the closed one as keyboard capture).
 using System;
 using System.Windows.Forms;
 
@@ -28,14 +28,6 @@ namespace ICC.Popups
         {
             Show(owner, new System.Drawing.Point(0, owner.Height));
             mctlContent.Focus();
-        }
-
-        protected override void OnClosed(ToolStripDropDownClosedEventArgs e)
-        {
-            base.OnClosed(e);
-            EventHandler idle = null;
-            idle = (s, a) => { Application.Idle -= idle; Dispose(); };
-            Application.Idle += idle;
         }
     }
 }
