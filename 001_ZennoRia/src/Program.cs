@@ -295,8 +295,8 @@ namespace ZennoRia
 
         public static string TempPath()
         {
-            // If TEMP is unset, only a single backslash is returned.
-            return Environment.GetEnvironmentVariable("TEMP") + "\\";
+            // If TEMP is unset, only a single separator is returned.
+            return Environment.GetEnvironmentVariable("TEMP") + Path.DirectorySeparatorChar;
         }
         #region Security Device
         public static bool HASPOK()

@@ -107,7 +107,7 @@ namespace ESGraphics3
         /// <summary>Writes the drawing as an image width pixels wide, its height following the drawing.</summary>
         public void ExportToFile(string fileName, int width, bool flag) { ExportToFile(fileName, width, int.MaxValue); }
 
-        /// <summary>Writes the drawing as an image width pixels wide and at most maxHeight high.</summary>
+        /// <summary>Writes the drawing as an image width pixels wide and at most maxHeight (or -maxHeight) high.</summary>
         public void ExportToFile(string fileName, int width, int maxHeight)
         {
             var e = Extents;
@@ -117,7 +117,7 @@ namespace ESGraphics3
                 double w = Math.Max(e.Right - e.Left, 1e-6), h = Math.Max(e.Top - e.Bottom, 1e-6);
                 height = (int)Math.Ceiling((width - 2 * Pad) * h / w) + 2 * Pad;
             }
-            height = Math.Max(1, Math.Min(height, maxHeight));
+            height = Math.Max(1, Math.Min(height, Math.Abs(maxHeight)));
             double s = _scale, l = _left, t = _top, ox = _offX, oy = _offY;
             using (var bmp = new Bitmap(width, height))
             {

@@ -13,6 +13,17 @@ namespace Tests.ZennoRia
     [Collection("ZennoRia Program")]
     public class ReportTests
     {
+        /// <summary>
+        /// The templates ship beside the exe; under the test host the exe is the host's, so
+        /// the shipped templates are put where Program.ReportTemplatePath() looks.
+        /// </summary>
+        public ReportTests()
+        {
+            Directory.CreateDirectory(Program.ReportTemplatePath());
+            foreach (string template in Directory.GetFiles(Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "Report Templates")))
+                File.Copy(template, Program.ReportTemplatePath() + Path.GetFileName(template), true);
+        }
+
         static string BuildReport(XmlDocument template)
         {
             ReportPreview preview = new ReportPreview();
@@ -58,8 +69,8 @@ namespace Tests.ZennoRia
             bool listed = false;
             editor.UpdateList += delegate { listed = true; };
             editor.NewDocument();
-            editor.docTemplate.DocumentElement.AppendChild(editor.docTemplate.CreateElement("Header"))
-                .AppendChild(editor.docTemplate.CreateCDataSection("<h1>[[Title]]</h1>"));
+            // The new document opens on its Header section.
+            editor.Controls.OfType<TextBox>().Single().Text = "<h1>[[Title]]</h1>";
             try
             {
                 editor.SaveTemplate(file);

@@ -21,7 +21,7 @@ namespace ZennoRia.PA
 		private ValueLabel valBeamDeviation = new ValueLabel();
 		private ValueSpinSlider valStartElement = BeamToolbar.Slider("Start Element", UnitModes.Quantity, 1, 255);
 		private ValueSpinSlider valApertureElements = BeamToolbar.Slider("Aperture", UnitModes.Quantity, 1, 255);
-		private ValueSpinSlider valNumBeams = BeamToolbar.Slider("Beams", UnitModes.Quantity, 2, 256);
+		private ValueSpinSlider valNumBeams = BeamToolbar.Slider("Beams", UnitModes.Quantity, 2, 255);
 		private ValueSpinSlider valAngleMin = BeamToolbar.Slider("Angle Min", UnitModes.Angle, 0, 89);
 		private ValueSpinSlider valAngleMax = BeamToolbar.Slider("Angle Max", UnitModes.Angle, 0, 89);
 		private ValueSpinSlider valFocusLength = BeamToolbar.Slider("Focus Length", UnitModes.Distance, 0, 89);
