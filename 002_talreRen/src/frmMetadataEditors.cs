@@ -10,7 +10,7 @@ namespace talreRen
 {
     /// <summary>
     /// Grid editor of the rows of one table, chosen from TableNames, written back through the
-    /// engine's UpdateDataTable. The UUID key is filled in by NewDataRow and not shown.
+    /// engine's UpdateDataTable. A UUID key is filled in for new rows and not shown.
     /// </summary>
     public class frmMetadataGridEditor : Form
     {

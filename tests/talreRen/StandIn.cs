@@ -47,6 +47,9 @@ namespace Tests.talreRen
         {
             _db.Kill();
             _smtp.Kill();
+            _db.WaitForExit();
+            _smtp.WaitForExit();
+            Directory.Delete(Work, true);
         }
 
         static int FreePort()
