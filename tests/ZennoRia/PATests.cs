@@ -234,6 +234,8 @@ namespace Tests.ZennoRia
             w.Angle = 39; w.X = 50; w.Z = 8; w.Height = 40; w.Velocity = 2.7f;
             form.CopyObjectsToSliders();
             string file = Path.Combine(Path.GetTempPath(), "pa-wedge-test.ebw");
+            // An existing file would make the save dialog ask before overwriting it.
+            File.Delete(file);
 
             AnswerFileDialog(file, () => typeof(frmPAProbe).GetMethod("cmdWedgeSave_Click", Private).Invoke(form, new object[] { null, null }));
             box.Probe.Wedge.Copy(new PAWedge());

@@ -91,6 +91,7 @@ namespace Tests.ZennoRia
         public void TrialModeKeepsPrintSaveAndCopyDisabled()
         {
             WorkspaceWithUTAndPA();
+            Program.TrialMode = true;
             frmReport report = new frmReport();
             report.Show();
             try
@@ -102,6 +103,7 @@ namespace Tests.ZennoRia
             finally
             {
                 report.Close();
+                Program.TrialMode = false;
             }
         }
     }

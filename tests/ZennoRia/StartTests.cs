@@ -26,7 +26,6 @@ namespace Tests.ZennoRia
             Program.DrawingInfo = new WorkspaceInformation();
             Program.colTransducerFaces = new List<esgLine>();
             Program.Options = new frmOptions();
-            Program.TrialMode = true;
             Program.MainForm = new frmMain();
             Program.MainForm.UpdateTrialState();
             Program.MainForm.WorkspaceNew();
