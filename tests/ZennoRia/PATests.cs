@@ -137,7 +137,7 @@ namespace Tests.ZennoRia
         }
 
         /// <summary>
-        /// Runs Open, which shows a modal window of type T, and answers that window from a timer
+        /// Runs Open, which shows a modal window of type T, and answers that window (the last one opened) from a timer
         /// tick inside its message loop.
         /// </summary>
         private static void AnswerModal<T>(Action<T> Answer, Action Open) where T : Form
@@ -145,7 +145,7 @@ namespace Tests.ZennoRia
             Timer timer = new Timer { Interval = 200 };
             timer.Tick += (s, e) =>
             {
-                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                T form = Application.OpenForms.OfType<T>().LastOrDefault(f => f.Visible);
                 if (form == null) return;
                 timer.Stop();
                 Answer(form);
