@@ -270,8 +270,10 @@ namespace ZennoRia
 
 		private void Probe_Update(object sender, EventArgs e)
 		{
-			if (!mblnLoading)
-				RenderDrawing();
+			if (mblnLoading) return;
+			_blnChanged = true;
+			UpdateCaption();
+			RenderDrawing();
 		}
 
 		private void Probe_Layout(object sender, EventArgs e)
@@ -319,20 +321,27 @@ namespace ZennoRia
 		#region Drawing
 		/// <summary>
 		/// Side view: the piece, then each shown probe with its beams. The ray tracer gets the
-		/// piece's reflective walls and the transducer faces before any beam is projected.
+		/// piece's reflective walls and the transducer faces before any beam is projected. The
+		/// piece is drawn last into the bottom layer, its plate (PieceWidth, also the exported
+		/// plate) reaching at least Length each side and under every placed transducer.
 		/// </summary>
 		public void RenderSideView(RenderBox Box)
 		{
 			esgLayer Layer = PrepareRender(Box);
-			Program.Piece.RenderSideView(Layer);
+			Program.Piece.PieceWidth = Program.Piece.Length;
 			foreach (ProbeUIBox Probe in mcolProbes)
 			{
 				if (Probe.DisplayOnDrawing)
 				{
 					Probe.RenderSideView(Layer);
 					Probe.AddBeamsetsToDrawing(Layer);
+					esgLine Face = Probe.TransducerBaseLine();
+					if (Face != null)
+						Program.Piece.PieceWidth = (float)Math.Max(Program.Piece.PieceWidth, Math.Max(Math.Abs(Face.Start.X), Math.Abs(Face.End.X)));
 				}
 			}
+			Box.Layers.Insert(0, new esgLayer());
+			Program.Piece.RenderSideView(Box.Layers[0]);
 			Box.Invalidate();
 		}
 
@@ -509,6 +518,16 @@ namespace ZennoRia
 			doc.PrintPage += new PrintPageEventHandler(this.PrintDrawing);
 			frmPrintPreview frm = new frmPrintPreview();
 			frm.Document = doc;
+			ShowHidingDialog(frm);
+		}
+
+		/// <summary>
+		/// About and Print Preview end by hiding themselves; under Mono a hidden modal form leaves
+		/// its owner disabled, so the form is closed when it hides.
+		/// </summary>
+		private void ShowHidingDialog(Form frm)
+		{
+			frm.VisibleChanged += delegate { if (!frm.Visible) frm.Close(); };
 			frm.ShowDialog(this);
 		}
 
@@ -551,7 +570,7 @@ namespace ZennoRia
 
 		private void cmdAbout_Click(object sender, EventArgs e)
 		{
-			new frmAbout().ShowDialog(this);
+			ShowHidingDialog(new frmAbout());
 		}
 
 		private ToolStripMenuItem AddMenuItem(ToolStripMenuItem Menu, string Text, Keys Shortcut, EventHandler Click)

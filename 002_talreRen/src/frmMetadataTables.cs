@@ -130,8 +130,8 @@ namespace talreRen
             f.ShowDialog();
             if (f.DialogResult == DialogResult.OK)
             {
-                InitTree();
                 _MetadataCache.SyncTableMetadata(f.TableName);
+                InitTree();
             }
         }
 

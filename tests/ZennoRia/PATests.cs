@@ -155,9 +155,13 @@ namespace Tests.ZennoRia
             timer.Stop();
         }
 
-        /// <summary>Types the file name into the file dialog and presses its Save or Open button.</summary>
+        /// <summary>
+        /// Types the file name into the file dialog and presses its Save or Open button. Mono's
+        /// dialog may start in the Desktop folder and stops on a modal message when it is missing.
+        /// </summary>
         private static void AnswerFileDialog(string FileName, Action Open)
         {
+            Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory));
             AnswerModal<Form>(form =>
             {
                 Control[] controls = form.Controls.Cast<Control>().ToArray();

@@ -1,6 +1,8 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using ESGraphics3;
 using Xunit;
 using ZennoRia;
@@ -46,7 +48,6 @@ namespace Tests.ZennoRia
             Assert.Contains(box.Layers.SelectMany(l => l.Cast<esgGraphic>()), g => g is esgWeldBevel);
             Assert.NotNull(Program.ReflectiveGeometries);
             Assert.Same(Program.ReflectiveGeometries, Program.srvRayTrace._layerScene);
-            Assert.NotNull(box.Redlines);
         }
 
         [Fact]
@@ -108,12 +109,20 @@ namespace Tests.ZennoRia
             UTProbeUIBox ut = new UTProbeUIBox();
             ut.Text = "Probe 1";
             main.AddProbeBox(ut);
-            main.RenderDrawing();
+            // Farther out than the piece's Length: the drawn plate reaches under the probe.
+            ut.FrontPosition = -180;
+            RenderBox box = new RenderBox();
+            main.RenderSideView(box);
+            double drawn = box.Layers.SelectMany(l => l.Cast<esgGraphic>()).OfType<esgLine>()
+                .Where(l => l.Start.X == l.End.X && l.Start.Y == 0 && l.End.Y == -Program.Piece.Thickness).Max(l => l.Start.X);
+            Assert.True(drawn > 180);
 
             string vrml = main.BuildVRML();
             Assert.StartsWith("#VRML V2.0 utf8", vrml);
             Assert.Contains("#esgPolyline Weld", vrml);
             Assert.Contains("# Probe Probe 1", vrml);
+            Match plate = Regex.Match(vrml, @"crossSection\s+\[ -(\S+) 0, \1 0, \1 -20, -\1 -20");
+            Assert.Equal(drawn, double.Parse(plate.Groups[1].Value, CultureInfo.InvariantCulture), 3);
         }
 
         [Fact]

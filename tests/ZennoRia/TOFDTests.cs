@@ -61,6 +61,19 @@ namespace Tests.ZennoRia
         }
 
         [Fact]
+        public void PcsChangeMarksTheWorkspaceChanged()
+        {
+            frmMain main = StartWorld.Start();
+            TestBox box = new TestBox();
+            main.AddProbeBox(box);
+            main._blnChanged = false;
+
+            box.WheelPCSDown();
+            Assert.True(main._blnChanged);
+            Assert.Contains("*", main.Text);
+        }
+
+        [Fact]
         public void WorkspaceRoundTripKeepsEveryUTAndTOFDSetting()
         {
             ProbeWorld.Reset(PieceTypeEnum.Plate);

@@ -36,12 +36,14 @@ namespace Tests.talreRen
             StandIn.Dialog(md.OpenMetadataManager, f =>
             {
                 ToolStripItemCollection tools = f.Controls.Find("toolbar", true).Cast<ToolStrip>().Single().Items;
+                TreeView tree = (TreeView)f.Controls.Find("treeMetadata", true)[0];
                 foreach (string button in new[] { "cmdSyncTable", "cmdAddTableToPCache" })
                 {
                     StandIn.Dialog(tools[button].PerformClick, g => { ((frmTableName)g).TableName = "MMNew"; ((Button)g.AcceptButton).PerformClick(); });
+                    // The synced table is in the tree at once.
+                    Assert.Single(tree.Nodes.Find("MMNew", true));
                 }
                 f.Controls.Find("toolbarFilter", true).Cast<ToolStrip>().Single().Items.OfType<ToolStripTextBox>().Single().Text = "MMT";
-                TreeView tree = (TreeView)f.Controls.Find("treeMetadata", true)[0];
                 TreeNode table = tree.Nodes.Find("MMTest", true).Single();
                 listed = table.Parent.Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray();
                 table.Expand();
