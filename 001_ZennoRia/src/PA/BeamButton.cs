@@ -300,7 +300,8 @@ namespace ZennoRia.PA
             g.DrawImage(bmp, new Rectangle(2, 0, this.Width - 4, 22), new Rectangle(2, istate, 1, 20), GraphicsUnit.Pixel);
 
             // beam color
-            g.FillRectangle(new SolidBrush(mBeamsetPA.BeamColorStart), new Rectangle(4, 4, 5, 14));
+            if (mBeamsetPA != null)
+                g.FillRectangle(new SolidBrush(mBeamsetPA.BeamColorStart), new Rectangle(4, 4, 5, 14));
             // The outline is one pixel smaller than the filled rectangle because DrawRectangle
             // covers width + 1 by height + 1 pixels.
             g.DrawRectangle(Pens.DarkGray, new Rectangle(4, 4, 4, 13));
@@ -320,7 +321,7 @@ namespace ZennoRia.PA
             }
 
             // indicate if Beamset is displayed or not
-            if (this.BeamsetPA.DisplayOnDrawing)
+            if (this.BeamsetPA != null && this.BeamsetPA.DisplayOnDrawing)
             {
                 // The visibility icon is drawn at the glyph position, over any glyph.
                 bmp = ZennoRia.Properties.Resources.Visible;
