@@ -306,9 +306,9 @@ namespace ZennoRia.PA
         /// <param name="FirstBeam"></param>
         protected void AddDimSurfaceDistance(esgLayer Layer, esgPolyline FirstBeam)
         {
-            // Fewer than three points means the beam did not produce a return to the surface, so
+            // Fewer than four points means the beam did not produce a return to the surface, so
             // no dimension is drawn.
-            if (FirstBeam.Points.Count < 3) return;
+            if (FirstBeam.Points.Count < 4) return;
             if ((Piece.PieceMode == PieceTypeEnum.IDOD) && (Probe.PinMode == ProbePinModes.PinOD))
             {
                 // On a pipe the distance is drawn as an arc about the pipe centre. The handle sign
