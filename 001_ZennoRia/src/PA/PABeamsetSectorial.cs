@@ -33,8 +33,8 @@ namespace ZennoRia.PA {
 
 		// Does the beamset fit within the elements of the transducer?
 		public override bool IsValid() {
-			// Compares the last element reached by the aperture, less one, with the element count.
-			if (this.StartElement - 1 + this.ApertureElements - 1 > Probe.Transducer.TotalElements) {
+			// Compares the last element reached by the aperture with the element count.
+			if (this.StartElement + this.ApertureElements - 1 > Probe.Transducer.TotalElements) {
 				return false;
 			} else {
 				return true;
@@ -208,10 +208,9 @@ namespace ZennoRia.PA {
 				for (int k = 0; k <= this.NumBeams - 1; k++) {
 					float angle = this.AngleMin + (deviation * k);
 					theLines[k] = this.CalculateBeam(this.StartElement + (this.ApertureElements-1) / 2f, this.NumSkips, angle);
-					// Color is set before the null check, so a null beam throws here. The outer
-					// catch then ends rendering quietly.
-					theLines[k].Color = usedColors[k];
+					// Color is set only on a beam that was calculated.
 					if (theLines[k] != null) {
+						theLines[k].Color = usedColors[k];
 						BeamGraphics.Add(theLines[k]);
 						if (this.ShowNearField) {
 							BeamGraphics.Add(Program.srvBeam.NearFieldBeam(ref theLines[k], NearZoneCorrected(theLines[k].FirstSegment().Length)));
