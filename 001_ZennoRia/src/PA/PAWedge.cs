@@ -288,7 +288,7 @@ namespace ZennoRia.PA
       // back-bottom, back-top, front-top.
       if (Angle == 0)
       {
-        ptFrontTop = new esgPoint(ptFrontBottom.X, ptZTop.Y);
+        ptFrontTop = new esgPoint(ptFrontBottom.X, ptZBottom.Y);
         ptBackTop = new esgPoint(ptBackBottom.X, ptFrontTop.Y);
         wpath.AddPoint(ptBackTop);
       }
