@@ -563,9 +563,8 @@ namespace ZennoRia.PA {
 		}
 
 		public float BeamDeviation {
-			// With one beam this divides by zero; in float arithmetic that gives Infinity or NaN,
-			// not an exception.
-			get { return (AngleMax - AngleMin) / (NumBeams - 1); }
+			// With one beam there is no step between beams, so the deviation is zero.
+			get { return NumBeams > 1 ? (AngleMax - AngleMin) / (NumBeams - 1) : 0; }
 		}
 
 		public float NearFieldMin {
@@ -684,9 +683,8 @@ namespace ZennoRia.PA {
 				D1 = AngleMin + Deg * API;
 
 				BA[API] = CalculateBeam(StartElement + (API * ElementStep) + (ApertureElements - 1) / 2f, NumSkips, D1);
-				BA[API].Color = CA[API];
-
-				if (BA != null) {
+				if (BA[API] != null) {
+					BA[API].Color = CA[API];
 					SL.Add(BA[API]);
 					if (ShowNearField) {
 						T1 = Program.srvBeam.NearFieldBeam(ref BA[API],NearZoneCorrected(BA[API].FirstSegment().Length));
@@ -711,7 +709,8 @@ namespace ZennoRia.PA {
 
 			for (int API = 0; API < NumBeams; API++) {
 				// Markers are added after the beam graphics so they draw on top.
-				AddFocusDepthMarkerToBeam(Layer, BA[API]);
+				if (BA[API] != null)
+					AddFocusDepthMarkerToBeam(Layer, BA[API]);
 			}
 		}
 
