@@ -171,7 +171,6 @@ namespace ZennoRia
                 else
                     MainForm.timerAutoUpdateCheck.Enabled = false;
 
-                // Exceptions rethrown here end Main before Application.Run.
                 DoStartupActivities(args);
 
                 SplashScreen.HideSplash();
@@ -183,7 +182,7 @@ namespace ZennoRia
         /// Order of precedence: a file named on the command line, then the last workspace if
         /// AutoOpenLast is set, otherwise a new workspace. Only args[0] is used. FileInfo turns a
         /// relative path into a full one against the current directory. Open errors are shown and
-        /// then rethrown.
+        /// then a new workspace is started.
         /// </summary>
         private static void DoStartupActivities(string[] args)
         {
@@ -199,7 +198,8 @@ namespace ZennoRia
                 catch (Exception E)
                 {
                     MessageBox.Show(E.Message);
-                    throw;
+                    MainForm.WorkspaceNew();
+                    MainForm.cmdFileNewWorkspace_Click(null, null);
                 }
             }
             else if (Program.Options.AutoOpenLast)
@@ -222,10 +222,11 @@ namespace ZennoRia
                 catch (Exception E)
                 {
                     MessageBox.Show(E.Message);
-                    // The setting is cleared before rethrowing, so a file that fails to open is
+                    // The setting is cleared, so a file that fails to open is
                     // not retried at the next start.
                     iccRegistry.AppSetting.Save("LastOpenWorkspace", "");
-                    throw;
+                    MainForm.WorkspaceNew();
+                    MainForm.cmdFileNewWorkspace_Click(null, null);
                 }
             }
             else
