@@ -146,6 +146,7 @@ namespace ZennoRia.Reporting
             foreach (object SourceObject in SourceObjects)
             {
                 lstNames = new List<String>();
+                newField = null;
                 objType = SourceObject.GetType();
 
                 tmpLabel = new Label();
@@ -172,7 +173,7 @@ namespace ZennoRia.Reporting
                 if (ShowPreview)
                 {
                     // "Preview" always sits before the sorted names of each object.
-                    AddField("Preview");
+                    newField = AddField("Preview");
                 }
 
                 foreach (String s in lstNames)
@@ -182,7 +183,8 @@ namespace ZennoRia.Reporting
                 }
                 // The break follows the last field added, so the next object's header starts on a
                 // new row.
-                flow.SetFlowBreak(newField, true);
+                if (newField != null)
+                    flow.SetFlowBreak(newField, true);
             }
 
             tmpLabel = new Label();
