@@ -114,8 +114,9 @@ namespace ZennoRia.TOFD
         {
             base.Copy(Source);
 
-            // ShowSpatialResolution, SpatialResolutionDepth and ShowCoverage are not copied and
-            // keep the clone's defaults.
+            ShowSpatialResolution = Source.ShowSpatialResolution;
+            SpatialResolutionDepth = Source.SpatialResolutionDepth;
+            ShowCoverage = Source.ShowCoverage;
             PCS = Source.PCS;
             ShowCrossoverDim = Source.ShowCrossoverDim;
             ShowDeadZones = Source.ShowDeadZones;
