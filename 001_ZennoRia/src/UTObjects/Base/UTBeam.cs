@@ -133,7 +133,7 @@ namespace ZennoRia.UTObjects.Base
                         if (!Double.IsNaN(nextAng))
                         {
                             tester = srvRayTrace.Beam(tmpSeg.End, nextAng); //starting with the last point projection from the wedge.
-                            if (!srvRayTrace.LocateClosestIntersectGeometry(tester.Start, tester.Angle, out tester, out tmpShape, out tmpPnt, out tmpBeam))
+                            if (!srvRayTrace.LocateClosestIntersectGeometry(tester.Start, tester.Angle, out tmpFace, out tmpShape, out tmpPnt, out tmpBeam))
                             {
                                 if (srvRayTrace.FindIntersection(tester, MyFace, out tmpPnt, out tmpBeam))
                                 {
@@ -283,7 +283,7 @@ namespace ZennoRia.UTObjects.Base
 
 			// -- handle special case where difference between rotatation snaps...
 			if (Math.Abs(AngleLine2 - AngleLine1) > 180)
-				AngleDelta = (AngleLine2 - (360 + AngleLine1)) / intervals;
+				AngleDelta = (AngleLine2 - AngleLine1 - Math.Sign(AngleLine2 - AngleLine1) * 360) / intervals;
 			
 			// -- start drawing!		
 			for (int i = 0; i < intervals; i++) 
