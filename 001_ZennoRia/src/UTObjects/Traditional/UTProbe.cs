@@ -82,6 +82,10 @@ namespace ZennoRia.UTObjects.Traditional
 			BeamLineColor = Source.BeamLineColor;
 			BeamFillColor = Source.BeamFillColor;
 			BeamFillAlpha = Source.BeamFillAlpha;
+			VelocityMode = Source.VelocityMode;
+			BeamStyle = Source.BeamStyle;
+			ShowNearField = Source.ShowNearField;
+			ShowBeamSpread = Source.ShowBeamSpread;
 		}
 		
 		#endregion 
