@@ -429,6 +429,7 @@ namespace ZennoRia
                 // Copies the edited point to its mirror index with X negated, so both halves stay
                 // symmetric.
                 Points[Points.Count - handleNumber - 2] = new esgPoint(-Points[handleNumber].X, Points[handleNumber].Y);
+                if (handleNumber == Points.Count - 2) { Points[Points.Count - 1] = Points[0]; }
             }
             Invalidate();
         }
