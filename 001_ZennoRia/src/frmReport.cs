@@ -249,7 +249,7 @@ namespace ZennoRia
 			objInfo.ShowDialog(this);
 			
 			// The preview is rebuilt only when the document details changed.
-			if(objInfo.Changed)
+			if(objInfo.Changed && lstReports.SelectedNode != null)
 			{
 				RenderReport();
 			}
