@@ -56,6 +56,7 @@ namespace talreRen
             }
             catch (Exception)
             {
+                throw;
             }
         }
 
