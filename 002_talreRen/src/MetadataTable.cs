@@ -90,9 +90,9 @@ namespace talreRen
             _strViewName = dr["ViewName"].ToString();
             _strGridCriteria = dr["GridCriteria"].ToString();
             _strStateMachineXML = dr["StateMachine"].ToString();
-            // A direct cast, so a DBNull GridAutoFetch throws InvalidCastException, unlike the
-            // SafeDataCaster path in MetadataLoad.
-            _blnGridAutoFetch = (bool)dr["GridAutoFetch"];
+            // Read through SafeDataCaster, as in MetadataLoad, so a DBNull GridAutoFetch gives
+            // a default value.
+            _blnGridAutoFetch = SafeDataCaster.ToBool(dr["GridAutoFetch"]);
             _strSumFields = dr["SumFields"].ToString();
         }
 
