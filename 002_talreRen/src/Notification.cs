@@ -190,9 +190,9 @@ namespace talreRen
         }
         public bool Send(string[] MailTo)
         {
-            MailMessage Message = InitMailMessage();
             foreach (string mailTo in MailTo)
             {
+                MailMessage Message = InitMailMessage();
                 Message.To.Clear();
                 Message.To.Add(mailTo);
                 Send(Message);
@@ -229,9 +229,9 @@ namespace talreRen
         }
         public bool Send(System.Data.DataTable Table)
         {
-            MailMessage Message = InitMailMessage();
             foreach (System.Data.DataRow dr in Table.Rows)
             {
+                MailMessage Message = InitMailMessage();
                 Message.To.Clear();
                 Message.To.Add(dr[0].ToString());
                 Send(Message);
@@ -281,12 +281,14 @@ namespace talreRen
                     Client.Send(Message);
                 
             }
-            catch (SmtpFailedRecipientsException Exception)
+            catch (SmtpFailedRecipientException Exception)
             {
-                for (i = 0; i < Exception.InnerExceptions.Length; i++)
+                // A single failed recipient throws the singular exception, several the plural one.
+                SmtpFailedRecipientException[] Failures = Exception is SmtpFailedRecipientsException ? ((SmtpFailedRecipientsException)Exception).InnerExceptions : new[] { Exception };
+                for (i = 0; i < Failures.Length; i++)
                 {
                     Sent = false;
-                    StatusCode = Exception.InnerExceptions[i].StatusCode;
+                    StatusCode = Failures[i].StatusCode;
                     if (StatusCode == SmtpStatusCode.MailboxUnavailable || StatusCode == SmtpStatusCode.MailboxBusy)
                     {
                         try
