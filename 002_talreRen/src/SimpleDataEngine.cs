@@ -36,6 +36,8 @@ namespace talreRen
             // Clearing the cached name makes UserName work it out again for the new connection
             // string.
             _strUserName = "";
+            _colRoles = null;
+            _astrAllRoles = null;
 
             _Connection = new SqlConnection(ConnectionString);
 
@@ -159,8 +161,8 @@ namespace talreRen
         {
             get
             {
-                // Roles are read once per instance and cached; a role granted later is not seen
-                // until a new instance is made.
+                // Roles are read once per connection string and cached; a role granted later is
+                // not seen until Connect is called again or a new instance is made.
                 if (this._colRoles == null)
                 {
                     this._colRoles = new List<string>();
@@ -169,11 +171,12 @@ namespace talreRen
                     // Looks the user up by the name from UserName, so the roles found depend on
                     // that name matching the database user.
                     cmd.Parameters.AddWithValue("@name_in_db",this.UserName);
-                    SqlDataReader dr = cmd.ExecuteReader();
+                    SqlDataReader dr = cmd.ExecuteReader(CommandBehavior.CloseConnection);
                     while (dr.Read())
                     {
                         _colRoles.Add(dr["RoleName"].ToString());
                     }
+                    dr.Close();
                 }
                 return _colRoles;
             }
@@ -193,6 +196,7 @@ namespace talreRen
                         // Only the first column of each row is taken as the role name.
                         colRoles.Add(dr[0].ToString());
                     }
+                    dr.Close();
                     _astrAllRoles = colRoles.ToArray();
                 }
                 return _astrAllRoles;
@@ -223,7 +227,10 @@ namespace talreRen
             // The parameter names end in a space as written here.
             cmd.Parameters.AddWithValue("@rolename ",RoleName);
             cmd.Parameters.AddWithValue("@membername ", UserName);
-            cmd.ExecuteNonQuery();
+            using (cmd.Connection)
+            {
+                cmd.ExecuteNonQuery();
+            }
         }
 
         public bool UserIsAdmin
@@ -258,7 +265,7 @@ namespace talreRen
 
                     // SchemaOnly returns the columns without any rows, so the table holds the
                     // layout only.
-                    SqlDataReader dr = cmd.ExecuteReader(CommandBehavior.SchemaOnly);
+                    SqlDataReader dr = cmd.ExecuteReader(CommandBehavior.SchemaOnly | CommandBehavior.CloseConnection);
                     dt = new DataTable(TableName);
                     dt.Load(dr);
                     if (dt.Columns.Contains("UUID"))
@@ -286,7 +293,7 @@ namespace talreRen
             }
 
             SqlCommand cmd = new SqlCommand(SQL, Connection);
-            SqlDataReader dr = cmd.ExecuteReader(behavoir);
+            SqlDataReader dr = cmd.ExecuteReader(behavoir | CommandBehavior.CloseConnection);
             DataTable dt = new DataTable(TableName);
             dt.Load(dr);
             return dt;
@@ -335,7 +342,10 @@ namespace talreRen
         public void Execute(string SQL)
         {
             SqlCommand cmd = new SqlCommand(SQL, Connection);
-            cmd.ExecuteNonQuery();
+            using (cmd.Connection)
+            {
+                cmd.ExecuteNonQuery();
+            }
         }
 
         /// <summary>
@@ -389,11 +399,17 @@ namespace talreRen
             // The main row is deleted first, then the stored procedure runs for the same UUID. The
             // two calls use separate connections and no transaction, so a failure in the second
             // leaves the first done.
-            cmd.ExecuteNonQuery();
+            using (cmd.Connection)
+            {
+                cmd.ExecuteNonQuery();
+            }
             cmd = new SqlCommand("DeleteRelatedRecords", this.Connection);
             cmd.CommandType = CommandType.StoredProcedure;
             cmd.Parameters.AddWithValue("@UUID", UUID);
-            cmd.ExecuteNonQuery();
+            using (cmd.Connection)
+            {
+                cmd.ExecuteNonQuery();
+            }
         }
 
         public void UpdateDataRow(DataRow Row)
@@ -412,6 +428,8 @@ namespace talreRen
             {
                 Connection = this.Connection;
             }
+            try
+            {
             if (Row.RowState == DataRowState.Detached)
             {
                 // A detached row is added to its table first, so it becomes Added and is inserted.
@@ -598,6 +616,14 @@ namespace talreRen
                 cmd.ExecuteNonQuery();
             }
             
+            }
+            finally
+            {
+                if (Transaction == null)
+                {
+                    Connection.Close();
+                }
+            }
         }
         /// <summary>
         /// Always inserts, whatever the row state, and leaves out null columns. It is used when a
@@ -677,7 +703,17 @@ namespace talreRen
                 }
             }
             Debug(cmd);
-            cmd.ExecuteNonQuery();
+            try
+            {
+                cmd.ExecuteNonQuery();
+            }
+            finally
+            {
+                if (Transaction == null)
+                {
+                    Connection.Close();
+                }
+            }
             Row.AcceptChanges();
 
         }
@@ -821,7 +857,7 @@ namespace talreRen
         {
             DebugSQL(SQL);
             string TableName = this.ExtractTableName(SQL);
-            SqlDataReader dr = BuildCommand(SQL, Values).ExecuteReader();
+            SqlDataReader dr = BuildCommand(SQL, Values).ExecuteReader(CommandBehavior.CloseConnection);
             DataTable dt = new DataTable(TableName);
             dt.Load(dr);
             return dt;
@@ -831,7 +867,7 @@ namespace talreRen
         {
             DebugSQL(SQL);
             string TableName = this.ExtractTableName(SQL);
-            SqlDataReader dr = BuildCommand(SQL, Values).ExecuteReader(behavoir);
+            SqlDataReader dr = BuildCommand(SQL, Values).ExecuteReader(behavoir | CommandBehavior.CloseConnection);
             DataTable dt = new DataTable(TableName);
             dt.Load(dr);
             return dt;
@@ -847,13 +883,13 @@ namespace talreRen
         }
         public SqlDataReader ExecuteReader(SqlTransaction Transaction, string SQL, params Object[] Values)
         {
-            SqlDataReader dr = BuildCommand(Transaction, SQL, Values).ExecuteReader();
+            SqlDataReader dr = BuildCommand(Transaction, SQL, Values).ExecuteReader(Transaction == null ? CommandBehavior.CloseConnection : CommandBehavior.Default);
             return dr;
 
         }
         public SqlDataReader ExecuteReader(CommandBehavior behavoir, SqlTransaction Transaction, string SQL, params Object[] Values)
         {
-            SqlDataReader dr = BuildCommand(Transaction, SQL, Values).ExecuteReader(behavoir);
+            SqlDataReader dr = BuildCommand(Transaction, SQL, Values).ExecuteReader(behavoir | (Transaction == null ? CommandBehavior.CloseConnection : CommandBehavior.Default));
             return dr;
 
         }
@@ -863,9 +899,11 @@ namespace talreRen
         }
         public int ExecuteNonQuery(SqlTransaction Transaction, string SQL, params Object[] Values)
         {
+            SqlCommand cmd = null;
             try
             {
-                int i = BuildCommand(Transaction, SQL, Values).ExecuteNonQuery();
+                cmd = BuildCommand(Transaction, SQL, Values);
+                int i = cmd.ExecuteNonQuery();
                 return i;
             }
             catch (Exception)
@@ -873,13 +911,20 @@ namespace talreRen
                 // Any error is hidden and -1 is returned, so callers must check for it.
                 return -1;
             }
+            finally
+            {
+                if (Transaction == null && cmd != null)
+                {
+                    cmd.Connection.Close();
+                }
+            }
         }
 
         public DataTable ExecuteTableReader(string SQL,string TableName, params Object[] Values)
         {
             DataTable dt = new DataTable(TableName);
             SqlCommand cmd = BuildCommand(SQL, Values);
-            SqlDataReader dr = cmd.ExecuteReader(CommandBehavior.KeyInfo);
+            SqlDataReader dr = cmd.ExecuteReader(CommandBehavior.KeyInfo | CommandBehavior.CloseConnection);
             dt.Load(dr);
             return dt;
         }
@@ -891,7 +936,7 @@ namespace talreRen
         {
             DataTable dt = new DataTable(TableName);
             SqlCommand cmd = BuildCommand(SQL, Values);
-            SqlDataReader dr = cmd.ExecuteReader(behavoir);
+            SqlDataReader dr = cmd.ExecuteReader(behavoir | CommandBehavior.CloseConnection);
             dt.Load(dr);
             // Throws when the query returns no rows.
             return dt.Rows[0];
