@@ -318,10 +318,9 @@ namespace ZennoRia.PA
                     BeamEleNum = StartElement + i * ElementStep + ((float)ApertureElements - 1.0f) / 2.0f;
                     Beams[i] = CalculateBeam(BeamEleNum, NumSkips, RefractedAngle);
 
-                    Beams[i].Color = Colors[i];
-
-                    if (Beams != null)
+                    if (Beams[i] != null)
                     {
+                        Beams[i].Color = Colors[i];
                         TempLayer.Add(Beams[i]);
 
                         if (ShowNearField)
@@ -355,7 +354,8 @@ namespace ZennoRia.PA
                 }
 
                 for (int i = 0; i < NumBeams; i++)
-                    AddFocusDepthMarkerToBeam(Layer, Beams[i]);
+                    if (Beams[i] != null)
+                        AddFocusDepthMarkerToBeam(Layer, Beams[i]);
 
             }
             catch (Exception)
