@@ -92,6 +92,19 @@ namespace Tests.ZennoRia
         }
 
         [Fact]
+        public void NewSpreadBeamsetAimsItsOneBeamAtItsAngle()
+        {
+            PAProbe probe = NewBox().Probe;
+            probe.Wedge.FrontPosition = -40;
+            PABeamsetSpread spread = new PABeamsetSpread(Program.Piece, probe);
+            spread.RenderStyle = BeamRenderStyle.SolidBeam;
+            spread.ShowBeamSpread = false;
+            spread.NumSkips = 1;
+
+            AssertBeam(Beams(spread).Single(), probe, 4.5, spread.AngleMin);
+        }
+
+        [Fact]
         public void HalfElementStartSurvivesTheBeamsetXml()
         {
             PAProbe probe = NewBox().Probe;
@@ -227,6 +240,9 @@ namespace Tests.ZennoRia
             Assert.Equal(16, box.Probe.Transducer.TotalElements);
             Assert.Equal(12, sectorial.ApertureElements);
             Assert.True(sectorial.IsValid());
+            // One element more runs past the array.
+            sectorial.StartElement = 6;
+            Assert.False(sectorial.IsValid());
         }
 
         [Fact]

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text.RegularExpressions;
 using ESGraphics3;
 using Xunit;
@@ -78,6 +79,19 @@ namespace Tests.ZennoRia
                 p => Assert.Equal(-40, ((UTProbeUIBox)p).FrontPosition),
                 p => Assert.IsType<TOFDProbeUIBox>(p),
                 p => Assert.Single(((PAProbeUIBox)p).Probe.Beamsets));
+        }
+
+        [Fact]
+        public void MissingFileOnTheCommandLineStartsANewWorkspace()
+        {
+            frmMain main = StartWorld.Start();
+            main.AddProbeBox(new UTProbeUIBox());
+            MethodInfo startup = typeof(Program).GetMethod("DoStartupActivities", BindingFlags.NonPublic | BindingFlags.Static);
+
+            Tests.talreRen.StandIn.Dialog(() => startup.Invoke(null, new object[] { new[] { Path.Combine(Path.GetTempPath(), "missing.ebwk") } }), f => { });
+
+            Assert.Empty(main.mcolProbes);
+            main.Visible = false;
         }
 
         [Fact]

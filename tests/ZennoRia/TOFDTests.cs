@@ -7,6 +7,7 @@ using Xunit;
 using ZennoRia;
 using ZennoRia.TOFD;
 using ZennoRia.UT;
+using ZennoRia.UTObjects.Traditional;
 
 namespace Tests.ZennoRia
 {
@@ -123,6 +124,30 @@ namespace Tests.ZennoRia
             Assert.Contains("HalfSkips=\"3\"", reopened.OuterXml);
             Assert.Equal(PieceTypeEnum.IDOD, Program.Piece.PieceMode);
             main.WorkspaceNew();
+        }
+
+        [Fact]
+        public void ClonedProbesKeepTheirBeamSettings()
+        {
+            ProbeWorld.Reset(PieceTypeEnum.Plate);
+            UTProbeUIBox ut = new UTProbeUIBox();
+            ut.Probe.VelocityMode = PieceVelocityMode.Longitudinal;
+            ut.Probe.ShowNearField = true;
+            ut.Probe.ShowBeamSpread = false;
+            TOFDProbeUIBox tofd = new TOFDProbeUIBox();
+            tofd.Probe.ShowCoverage = false;
+            tofd.Probe.ShowSpatialResolution = true;
+            tofd.Probe.SpatialResolutionDepth = 12;
+
+            UTProbe utCopy = ((UTProbeUIBox)ut.Clone()).Probe;
+            TOFDProbe tofdCopy = ((TOFDProbeUIBox)tofd.Clone()).Probe;
+
+            Assert.Equal(PieceVelocityMode.Longitudinal, utCopy.VelocityMode);
+            Assert.True(utCopy.ShowNearField);
+            Assert.False(utCopy.ShowBeamSpread);
+            Assert.False(tofdCopy.ShowCoverage);
+            Assert.True(tofdCopy.ShowSpatialResolution);
+            Assert.Equal(12, tofdCopy.SpatialResolutionDepth);
         }
 
         /// <summary>The TOFD probe box with its PCS slider and preset menu reachable.</summary>

@@ -1,4 +1,5 @@
 using System.Data;
+using System.Data.SqlClient;
 using System.Linq;
 using System.Windows.Forms;
 using talreRen;
@@ -47,6 +48,35 @@ namespace Tests.talreRen
             Assert.True(fresh.IsRoleGranted("ESCDB_Admin"));
             Assert.True(fresh.UserIsAdmin);
             Assert.False(fresh.IsRoleGranted("nobody"));
+
+            // Connecting again as another user reads that user's roles.
+            Assert.True(fresh.Connect(_db.ConnectionString.Replace("tester", "other")));
+            Assert.False(fresh.UserIsAdmin);
+        }
+
+        [Fact]
+        public void EveryCallGivesItsConnectionBack()
+        {
+            // Connect keeps one of the three pooled connections; a call that kept another would
+            // leave the next ones waiting for the pool until they time out.
+            SimpleDataEngine engine = new SimpleDataEngine();
+            Assert.True(engine.Connect(_db.ConnectionString + ";Max Pool Size=3;Connect Timeout=3"));
+            engine.Execute("create table PoolTest (UUID varchar(41) not null primary key, Name nvarchar(50))");
+            for (int i = 0; i < 3; i++)
+            {
+                DataRow row = engine.NewDataRow("PoolTest");
+                row["Name"] = "n" + i;
+                engine.UpdateDataRow(row);
+                Assert.Equal(1, engine.ExecuteNonQuery("update PoolTest set Name=@Name where UUID=@UUID", "m" + i, row["UUID"]));
+                Assert.Equal("m" + i, engine.ExecuteRowReader("select * from PoolTest where UUID=@UUID", "PoolTest", row["UUID"])["Name"]);
+                Assert.Equal(i + 1, engine.OpenTable("select * from PoolTest").Rows.Count);
+                Assert.Equal(i + 1, engine.ExecuteTableReader("select * from PoolTest", "PoolTest").Rows.Count);
+                using (SqlDataReader dr = engine.ExecuteReader("select Name from PoolTest"))
+                    Assert.True(dr.Read());
+            }
+            engine.DeleteRecord("PoolTest", (string)engine.OpenTable("select UUID from PoolTest").Rows[0][0]);
+            engine.DeleteRecord("PoolTest", (string)engine.OpenTable("select UUID from PoolTest").Rows[0][0]);
+            Assert.Single(engine.OpenQuery("select * from PoolTest").Rows);
         }
 
         [Fact]
