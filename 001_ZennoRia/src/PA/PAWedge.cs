@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.Xml;
-using samp = ESGraphics3.esgMath;
 
 using ESGraphics3;
 
@@ -88,7 +87,7 @@ namespace ZennoRia.PA
             float R = Program.Piece.OD / 2;
             // This is the tilt of a chord of length Length on a circle of radius R. With Length
             // 68.6 and R 100, acos(0.343) is about 69.9°, which gives a tilt of about 20.1°.
-            float a = Convert.ToSingle(90 - samp.Degrees(Math.Acos(Convert.ToDouble(Length / 2F / R))));
+            float a = Convert.ToSingle(90 - esgMath.Degrees(Math.Acos(Convert.ToDouble(Length / 2F / R))));
             // Converts the arc length FrontPosition into degrees around the circle. For example,
             // 52.36 mm on R 100 is 30°.
             float ab = Convert.ToSingle(360F * FrontPosition / (Math.PI * 2 * R));
@@ -99,7 +98,7 @@ namespace ZennoRia.PA
             float R = Program.Piece.ID / 2;
             // On the ID the chord angle is added, not subtracted, because the wedge sits on the
             // inside surface.
-            float a = Convert.ToSingle(90 + samp.Degrees(Math.Acos(Convert.ToDouble(Length / 2F / R))));
+            float a = Convert.ToSingle(90 + esgMath.Degrees(Math.Acos(Convert.ToDouble(Length / 2F / R))));
             float ab = Convert.ToSingle(360F * FrontPosition / (Math.PI * 2 * R));
             return a - ab * Flip;
           }
@@ -564,7 +563,7 @@ namespace ZennoRia.PA
         if (Program.Piece.PieceMode == PieceTypeEnum.IDOD)
         {
           float R = Program.Piece.OD / 2;
-          float a = Convert.ToSingle(90 - samp.Degrees(Math.Acos(Convert.ToDouble(Length / 2F / R))));
+          float a = Convert.ToSingle(90 - esgMath.Degrees(Math.Acos(Convert.ToDouble(Length / 2F / R))));
           return a;
         }
       
