@@ -201,14 +201,14 @@ namespace MidaRio
 
 		public System.Xml.XmlElement XmlAppend(System.Xml.XmlElement GroupNode)
 		{
-			var xTest = GroupNode.OwnerDocument.CreateElement("State");
-			this.XMLSave(xTest);
-			GroupNode.AppendChild(xTest);
+			var xState = GroupNode.OwnerDocument.CreateElement("State");
+			this.XMLSave(xState);
+			GroupNode.AppendChild(xState);
 			foreach (StateTransition Action in Transitions.Values)
 			{
-				Action.XmlAppend(xTest);
+				Action.XmlAppend(xState);
 			}
-			return xTest;
+			return xState;
 		}
 	}
 
@@ -295,10 +295,10 @@ namespace MidaRio
 
 		public System.Xml.XmlElement XmlAppend(System.Xml.XmlElement StateNode)
 		{
-			var xTest = StateNode.OwnerDocument.CreateElement("Transition");
-			this.XMLSave(xTest);
-			StateNode.AppendChild(xTest);
-			return xTest;
+			var xTransition = StateNode.OwnerDocument.CreateElement("Transition");
+			this.XMLSave(xTransition);
+			StateNode.AppendChild(xTransition);
+			return xTransition;
 		}
 
 		public string NodeName
