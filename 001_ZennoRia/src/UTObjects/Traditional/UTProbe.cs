@@ -196,25 +196,25 @@ namespace ZennoRia.UTObjects.Traditional
 				// Wavelength in the piece, in the same units as PieceVelocity divided by
 				// Frequency.
 				double wavelength = velPiece / Transducer.Frequency;
-				double boaty = 0;
+				double crystalNearField = 0;
 				if (Transducer.ShapeType == UTTransducerType.Round)
 				{
 					// Circular crystal: N = D^2 / (4 * wavelength). Example: D=10, wavelength
 					// 0.646 gives 38.7.
-					boaty = Math.Pow(Transducer.Diameter, 2) / (4 * wavelength);
+					crystalNearField = Math.Pow(Transducer.Diameter, 2) / (4 * wavelength);
 				}
 				else//rectangular
 				{
 					double area = Transducer.Width * Transducer.Length;
 					// Rectangular crystal: uses the face area in place of the circular D^2 term, N
 					// = W*L / (pi * wavelength).
-					boaty = area / (Math.PI * wavelength);
+					crystalNearField = area / (Math.PI * wavelength);
 				}
 				// Near field measured from the crystal: the part of the wedge path is subtracted
 				// after scaling by the wedge-to-piece velocity ratio, because sound travels that
 				// length at wedge velocity. Example: N=20, wedge path 10, wedge 2.33 and piece
 				// 3.23 velocities give 20 - 10*0.721 = 12.79 in the piece.
-				double nf = boaty - wedgeLength * (Wedge.Velocity / PieceVelocity);
+				double nf = crystalNearField - wedgeLength * (Wedge.Velocity / PieceVelocity);
 				// Adds the wedge path back so the distance is measured along the drawn beam from
 				// its start at the crystal, the form NearFieldBeam receives.
 				return wedgeLength + nf;
