@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
@@ -58,6 +59,23 @@ namespace Tests.ZennoRia
             string[] images = Regex.Matches(html, "<img src=\"([^\"]+)\"").Cast<Match>().Select(m => m.Groups[1].Value).ToArray();
             Assert.NotEmpty(images);
             Assert.All(images, image => Assert.True(File.Exists(image), image));
+        }
+
+        [Fact]
+        public void TextKeepsItsDigitsAndNumbersAreCutToTwoDecimalsInAnyCulture()
+        {
+            WorkspaceWithUTAndPA();
+            Program.DrawingInfo.Customer = "007";
+            Program.DrawingInfo.Date = "19.12.2026";
+            Program.Piece.Thickness = 12.3456f;
+            XmlDocument template = new XmlDocument();
+            template.Load(Program.ReportTemplatePath() + "Scan Plan.btr");
+
+            string html = StartWorld.InCulture("de-DE", () => BuildReport(template));
+
+            Assert.Contains("<td>007</td>", html);
+            Assert.Contains("19.12.2026", html);
+            Assert.Contains("<td>12,35</td>", html);
         }
 
         [Fact]

@@ -34,6 +34,15 @@ namespace Tests.ZennoRia
             Program.MainForm.WorkspaceNew();
             return Program.MainForm;
         }
+
+        /// <summary>Runs work with the thread's culture set to name, as a user's locale sets it.</summary>
+        public static T InCulture<T>(string name, System.Func<T> work)
+        {
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo(name);
+            try { return work(); }
+            finally { CultureInfo.CurrentCulture = culture; }
+        }
     }
 
     [Collection("ZennoRia Program")]
@@ -137,6 +146,8 @@ namespace Tests.ZennoRia
             Assert.Contains("# Probe Probe 1", vrml);
             Match plate = Regex.Match(vrml, @"crossSection\s+\[ -(\S+) 0, \1 0, \1 -20, -\1 -20");
             Assert.Equal(drawn, double.Parse(plate.Groups[1].Value, CultureInfo.InvariantCulture), 3);
+            // A decimal-comma locale writes the same scene.
+            Assert.Equal(vrml, StartWorld.InCulture("de-DE", main.BuildVRML));
         }
 
         [Fact]

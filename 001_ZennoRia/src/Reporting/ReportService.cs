@@ -67,7 +67,7 @@ namespace ZennoRia.Reporting
                         try
                         {
                             // Colours become HTML colour text rather than going through
-                            // FormatValue's number parsing.
+                            // FormatValue's number formatting.
                             if (pi.PropertyType == typeof(Color))
                             {
                                 sb.Replace("[[" + pi.Name + "]]", ColorTranslator.ToHtml((Color)pi.GetValue(SourceObject, new object[0])));
@@ -113,14 +113,13 @@ namespace ZennoRia.Reporting
                 return System.Drawing.ColorTranslator.ToHtml((Color)Value);
             }
 
-            // Numeric text is cut to at most two decimals, e.g. "3.14159" becomes "3.14" and
-            // "2.50" becomes "2.5". Text that is not a number comes back unchanged.
+            // Floating-point values are cut to at most two decimals, e.g. 3.14159 becomes "3.14"
+            // and 2.50 becomes "2.5". Integers and text come back unchanged.
             string sRes = Value.ToString();
             try
             {
-                // Parsing uses the current culture, and float keeps only about seven significant
-                // digits, so long integers can lose digits.
-                sRes = float.Parse(sRes).ToString("0.##");
+                if (Value is float || Value is double || Value is decimal)
+                    sRes = ((IFormattable)Value).ToString("0.##", null);
             }
             catch { }
             return sRes;
