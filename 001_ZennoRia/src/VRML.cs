@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Text;
 using System.Drawing;
 using ESGraphics3;
@@ -7,8 +8,8 @@ using System.Windows.Forms;
 namespace ZennoRia
 {
     /// <summary>
-    /// Builds VRML97 scene text from drawing layers; numbers are concatenated with the current
-    /// culture, so a decimal-comma locale writes commas into the output.
+    /// Builds VRML97 scene text from drawing layers; numbers are written with the invariant
+    /// culture, as VRML reads a comma as a separator.
     /// </summary>
     public static class VRML
     {
@@ -19,7 +20,7 @@ namespace ZennoRia
             r = 1.0f / 255.0f * theColor.R;
             g = 1.0f / 255.0f * theColor.G;
             b = 1.0f / 255.0f * theColor.B;
-            return r + " " + g + " " + b;
+            return string.Format(CultureInfo.InvariantCulture, "{0} {1} {2}", r, g, b);
         }
         public static float Factor(float Max, float Value)
         {
@@ -38,9 +39,9 @@ namespace ZennoRia
         public static string Appearance(float Transparancy, Color diffuseColor, float ambientIntensity)
         {
             StringBuilder strAppearance = new StringBuilder();
-            strAppearance.Append("      material Material {transparency " + (1.0f - Transparancy));
+            strAppearance.Append("      material Material {transparency " + (1.0f - Transparancy).ToString(CultureInfo.InvariantCulture));
             strAppearance.Append(" diffuseColor " + VRMLColor(diffuseColor));
-            strAppearance.AppendLine(" ambientIntensity " + ambientIntensity + "}");
+            strAppearance.AppendLine(" ambientIntensity " + ambientIntensity.ToString(CultureInfo.InvariantCulture) + "}");
             return strAppearance.ToString();
         }
         public static string ExtrudeGeometry(float Transparancy, Color diffuseColor, float Thickness, string VRMLPoints, bool CounterClockWise)
@@ -71,7 +72,7 @@ namespace ZennoRia
             strExtrude.AppendLine("      crossSection " + VRMLPoints);
             // Extrusion runs along the Y axis, matching VRMLPolyline, which puts drawing Y onto
             // the VRML Z axis.
-            strExtrude.AppendLine("      spine [0 " + -Thickness + " 0 , 0 " + Thickness + " 0 ]");
+            strExtrude.AppendLine(string.Format(CultureInfo.InvariantCulture, "      spine [0 {0} 0 , 0 {1} 0 ]", -Thickness, Thickness));
             strExtrude.AppendLine("      }");
             strExtrude.AppendLine("    }");
             strExtrude.AppendLine("  }");
@@ -129,7 +130,7 @@ namespace ZennoRia
                 {
                     strVRMLPolyline.Append(", ");
                 }
-                strVRMLPolyline.Append(Polyline.Points[intIndex].X + " 0 " + Polyline.Points[intIndex].Y);
+                strVRMLPolyline.Append(string.Format(CultureInfo.InvariantCulture, "{0} 0 {1}", Polyline.Points[intIndex].X, Polyline.Points[intIndex].Y));
             }
             return " [ " + strVRMLPolyline + " ] ";
         }
