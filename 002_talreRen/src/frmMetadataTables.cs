@@ -353,8 +353,8 @@ namespace talreRen
 
         private void treeMetadata_DragOver(object sender, DragEventArgs e)
         {
-            // The drop is refused unless the pointer is over a field or key node other than the
-            // dragged one.
+            // The drop is refused unless the pointer is over a field or key node of the same table,
+            // other than the dragged one.
             e.Effect = DragDropEffects.None;
             TreeNode droppedNode = (TreeNode)e.Data.GetData(typeof(TreeNode));
             if (droppedNode != null)
@@ -365,7 +365,7 @@ namespace talreRen
                 pt = treeMetadata.PointToClient(pt);
                 TreeNode targetNode = treeMetadata.GetNodeAt(pt);
 
-                if (targetNode != null && targetNode != droppedNode)
+                if (targetNode != null && targetNode != droppedNode && targetNode.Parent == droppedNode.Parent)
                 {
                     if (targetNode.ImageKey == IMG_FIELD || targetNode.ImageKey == IMG_KEY)
                     {
@@ -385,7 +385,7 @@ namespace talreRen
                 pt = treeMetadata.PointToClient(pt);
                 TreeNode targetNode = treeMetadata.GetNodeAt(pt);
 
-                if (targetNode != null && targetNode != droppedNode)
+                if (targetNode != null && targetNode != droppedNode && targetNode.Parent == droppedNode.Parent)
                 {
                     if (targetNode.ImageKey == IMG_FIELD || targetNode.ImageKey == IMG_KEY)
                     {

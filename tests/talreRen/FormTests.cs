@@ -1,6 +1,8 @@
 using System.Data;
+using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using talreRen;
 using Xunit;
@@ -43,6 +45,15 @@ namespace Tests.talreRen
                     // The synced table is in the tree at once.
                     Assert.Single(tree.Nodes.Find("MMNew", true));
                 }
+                // A field dropped on a field of another table stays in its own table.
+                foreach (string name in new[] { "MMTest", "MMNew" })
+                    tree.Nodes.Find(name, true).Single().Expand();
+                TreeNode target = tree.Nodes.Find("MMNew.Id", true).Single();
+                target.EnsureVisible();
+                Point drop = tree.PointToScreen(new Point(target.Bounds.X + 2, target.Bounds.Y + 2));
+                typeof(Control).GetMethod("OnDragDrop", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tree, new object[] {
+                    new DragEventArgs(new DataObject(tree.Nodes.Find("MMTest.A", true).Single()), 0, drop.X, drop.Y, DragDropEffects.Move, DragDropEffects.Move) });
+                Assert.Equal(new[] { "MMNew.Id" }, tree.Nodes.Find("MMNew", true).Single().Nodes.Cast<TreeNode>().Select(n => n.Name));
                 f.Controls.Find("toolbarFilter", true).Cast<ToolStrip>().Single().Items.OfType<ToolStripTextBox>().Single().Text = "MMT";
                 TreeNode table = tree.Nodes.Find("MMTest", true).Single();
                 listed = table.Parent.Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray();
