@@ -908,8 +908,8 @@ namespace talreRen
             }
             catch (Exception)
             {
-                // Any error is hidden and -1 is returned, so callers must check for it.
-                return -1;
+                // Errors reach the caller; the connection is still closed below.
+                throw;
             }
             finally
             {

@@ -88,7 +88,7 @@ namespace Tests.talreRen
             Assert.Equal(1, engine.ExecuteNonQuery("insert into QTest (Id, Name) values (@Id, @Name)", 1, "one"));
             Assert.Equal(1, engine.ExecuteNonQuery("insert into QTest (Id, Name) values (@Id, @Name)", 2, "two"));
             Assert.Equal(2, engine.BuildCommand("update QTest set Name=@N where Name=@N or Id=@Id", "two", 1).ExecuteNonQuery());
-            Assert.Equal(-1, engine.ExecuteNonQuery("insert into NoSuchTable values (@x)", 1));
+            Assert.Throws<SqlException>(() => engine.ExecuteNonQuery("insert into NoSuchTable values (@x)", 1));
 
             DataTable t = engine.OpenTable("select * from QTest where Id>@Id order by Id", 0);
             Assert.Equal("QTest", t.TableName);
